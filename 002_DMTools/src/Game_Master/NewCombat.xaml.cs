@@ -1,0 +1,333 @@
+using NPC_Generator;
+using System;
+using System.Collections.Generic;
+
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using DM_Tools.Game_Master_Tools;
+using Xamarin.Essentials;
+
+namespace DM_Tools.Game_Master
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class NewCombat : ContentPage
+    {
+        List<Person> combatList = new List<Person>();
+        private Campaign camp;
+        bool morePeople = true;
+        private System.Timers.Timer timer;
+        bool pause = true;
+
+        int combatTime;
+
+        public NewCombat(Campaign campIN)
+        {
+            camp = campIN;
+
+            InitializeComponent();
+
+            if (camp.getTimerCombat() > 0) 
+            {
+                TimerLabel.IsVisible = true;
+                pauseTimer.IsVisible = true;
+                resetTimer.IsVisible = true;
+
+                combatTime = camp.getTimerCombat();
+                startTimer();
+            }
+            playerSetUp();
+        }
+
+        public NewCombat(Encounter encounterIN, Campaign campIN)
+        {
+            camp = campIN;
+            foreach (Person x in encounterIN.monsterList)
+            {
+                combatList.Add(x);
+            }
+
+
+            InitializeComponent();
+
+            if (camp.getTimerCombat() > 0)
+            {
+                TimerLabel.IsVisible = true;
+                pauseTimer.IsVisible = true;
+                resetTimer.IsVisible = true;
+
+                combatTime = camp.getTimerCombat();
+                startTimer();
+            }
+            setUpEncounter();
+        }
+
+        public void startTimer() 
+        {
+            Device.StartTimer(TimeSpan.FromSeconds(1), () =>
+            {
+                if (combatTime >= 0 && !pause)
+                {
+                    TimerLabel.Text = "Time Remaining: " + (combatTime).ToString();
+                    combatTime--;
+                } 
+                else if (!pause) 
+                {
+                    Vibration.Vibrate(500);
+                    combatTime = camp.getTimerCombat();
+                }
+
+                // True  = Repeat again, False = Stop the timer
+                return true;
+            });
+        }
+
+        public static int getTimeLeft(string sloganTime)
+        {
+            return (int)DateTime.ParseExact(sloganTime, "HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture).Subtract(DateTime.Now).TotalMilliseconds;
+        }
+
+        private async void setUpEncounter() 
+        {
+
+
+            for (int i = 0; i < combatList.Count; i++)
+            {
+                int inName = 0;
+                if (camp.getAutoRoll()) 
+                {
+                    Random roll2 = new Random();
+                    inName = roll2.Next(1, 22);
+                }
+                else 
+                {
+                    inName = Convert.ToInt32(await DisplayPromptAsync(combatList[i].Race + " " + combatList[i].name, "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
+                }
+
+                if (inName != 0)
+                {
+                    combatList[i].init = inName;
+                }
+                else
+                {
+                    Random roll = new Random();
+                    combatList[i].init = roll.Next(1, 21);
+                }
+
+
+            }
+
+            updateCombatList();
+
+            playerSetUp();
+        }
+
+        private async void setUp()
+        {
+            //Setting Up Code
+            while (morePeople)
+            {
+                string newName = "";
+
+                if (!await DisplayAlert("Done", "Add another person/creature?", "Yes", "No"))
+                {
+                    Console.WriteLine("No more");
+
+                    morePeople = false;
+
+                    break;
+                }
+                Console.WriteLine("Asking Questions");
+
+
+                newName = await DisplayPromptAsync("Player/Monster Name", "What's their name?");
+
+                int newAC = 5;
+                newAC = Convert.ToInt32(await DisplayPromptAsync("AC ", "What is their Armor Class?", "Ok", "Cancel", "0", 2, Keyboard.Numeric));
+                int newInit = 0;
+                newInit = Convert.ToInt32(await DisplayPromptAsync("Initiative ", "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
+
+
+
+                int newHP = 5;
+                int newMaxHp = 5;
+                newHP = Convert.ToInt32(await DisplayPromptAsync("Health ", "What is their health?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
+                newMaxHp= Convert.ToInt32(await DisplayPromptAsync("Max Health ", "What is their max health?", "Ok", "Cancel", "0", 5, Keyboard.Numeric));
+
+                Person tempPerson = new Person();
+                tempPerson.name = newName;
+                tempPerson.HP = newHP;
+                tempPerson.MaxHP = newMaxHp;
+                if (newInit != 0)
+                {
+                    tempPerson.init = newInit;
+                }
+                else
+                {
+                    Random roll = new Random();
+                    tempPerson.init = roll.Next(1, 21);
+                }
+
+                tempPerson.setAC(newAC);
+                
+
+
+                combatList.Add(tempPerson);
+
+            }
+
+
+            
+
+            updateCombatList();
+        }
+
+        private async void playerSetUp() 
+        {
+            for (int i = 0; i < camp.getPlayerList().Count; i++)
+            {
+                int inName = 0;
+                
+                inName = Convert.ToInt32(await DisplayPromptAsync(camp.getPlayerList()[i].name, "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
+
+                if (inName != 0)
+                {
+                    camp.getPlayerList()[i].init = inName;
+                }
+                else
+                {
+                    Random roll = new Random();
+                    camp.getPlayerList()[i].init = roll.Next(1, 21);
+                }
+
+                combatList.Add(camp.getPlayerList()[i]);
+            }
+
+            updateCombatList();
+
+            setUp();
+        }
+
+        private async void onPersonClicked(object sender, EventArgs e)
+        {
+            var btn = sender as Button;
+            Person personIN = btn.BindingContext as Person;
+
+            double tempDouble = 1.0;
+
+            bool answer = await DisplayAlert("Heal or Damage?", "Is this createure being healed or taking damage?", "Healed", "Damage");
+
+            int tempInt = 0;
+
+            try
+            {
+                if (answer)
+                {
+                    tempInt = Convert.ToInt32(await DisplayPromptAsync("Healed", "How much do they heal by?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
+                    personIN.UpdateHealth(tempInt);
+                }
+                else
+                {
+                    tempInt = Convert.ToInt32(await DisplayPromptAsync("Damage", "How much damage did they take?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
+                    personIN.UpdateHealth(-tempInt);
+                }
+                tempDouble = (double)personIN.HP / (double)personIN.MaxHP;
+
+                await btn.ScaleXTo(tempDouble, 500, Easing.CubicOut);
+            }
+            catch 
+            {
+                await DisplayAlert("Error", "Bad value inputed, please try again", "Ok");
+            }
+
+            updateCombatList();
+        }
+
+        private async void clickedNewPerson(object sender, EventArgs e)
+        {
+            //Setting Up Code
+           
+                string newName = "";
+
+               Console.WriteLine("Asking Questions");
+
+
+                newName = await DisplayPromptAsync("Player/Monster Name", "What's their name?");
+
+                int newAC = 5;
+                newAC = Convert.ToInt32(await DisplayPromptAsync("AC ", "What is their Armor Class?", "Ok", "Cancel", "0", 2, Keyboard.Numeric));
+                int newInit = 0;
+                newInit = Convert.ToInt32(await DisplayPromptAsync("Initiative ", "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
+
+
+
+                int newHP = 5;
+                int newMaxHp = 5;
+                newHP = Convert.ToInt32(await DisplayPromptAsync("Health ", "What is their health?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
+                newMaxHp = Convert.ToInt32(await DisplayPromptAsync("Max Health ", "What is their max health?", "Ok", "Cancel", "0", 5, Keyboard.Numeric));
+
+                Person tempPerson = new Person();
+                tempPerson.name = newName;
+                tempPerson.HP = newHP;
+                tempPerson.MaxHP = newMaxHp;
+                if (newInit != 0)
+                {
+                    tempPerson.init = newInit;
+                }
+                else
+                {
+                    Random roll = new Random();
+                    tempPerson.init = roll.Next(1, 21);
+                }
+
+                tempPerson.setAC(newAC);
+
+            combatList.Add(tempPerson);
+
+            updateCombatList();
+
+
+        }
+
+        private void updateCombatList() 
+        {
+            for (int i = 0; i < combatList.Count; i++)
+            {
+                combatList[i].combatInfo = combatList[i].getRace() + " " + combatList[i].name;
+                combatList[i].hpInfo = combatList[i].HP.ToString() + "/" + combatList[i].MaxHP.ToString();
+            }
+
+            combatList.Sort(delegate (Person x, Person y)
+            {
+              
+                return Math.Abs(y.init).CompareTo(Math.Abs(x.init));
+            });
+
+
+            CombatListView.ItemsSource = null;
+            CombatListView.ItemsSource = combatList;
+        }
+
+        private void pauseTimer_Clicked(object sender, EventArgs e)
+        {
+            if (!pause)
+            {
+                pauseTimer.Text = "Resume Turn Timer";
+                pause = true;
+            }
+            else 
+            {
+                pauseTimer.Text = "Pause Turn Timer";
+                pause = false;
+            }
+        }
+
+        private void resetTimer_Clicked(object sender, EventArgs e)
+        {
+            combatTime = camp.getTimerCombat();
+
+            TimerLabel.Text = "Time Remaining: " + (combatTime).ToString();
+        }
+    }
+
+    
+}

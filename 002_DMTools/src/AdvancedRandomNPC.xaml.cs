@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 using Plugin.FilePicker;
 using Xamarin.Essentials;
 using NPC_Generator;
-using DM_Tools.DieRoller;
 
 namespace DM_Tools.Creation
 {

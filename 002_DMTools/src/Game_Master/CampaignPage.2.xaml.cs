@@ -1,5 +1,3 @@
-using DM_Tools.data;
-using DM_Tools.Tabletop;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;

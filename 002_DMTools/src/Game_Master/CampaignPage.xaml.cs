@@ -5,6 +5,29 @@ namespace DM_Tools.Game_Master
 {
     public partial class CampaignPage : TabbedPage
     {
+        private TabbedPage MainHeader;
+        private SearchBar PlayerSearch;
+        private SearchBar ChapterSearch;
+        private SearchBar EncounterSearch;
+        private ListView PlayerListView;
+        private ListView ChapterListView;
+        private ListView EncounterListView;
+        private ListView TownListView;
+        private Label World;
+        private Label Era;
+        private Button addPlayer;
+        private Button addChapter;
+        private Button newEncounter;
+        private Button newCombat;
+        private Button newTown;
+        private Button CopyCampaign;
+        private Button ShareCampaign;
+        private Button DeleteCampaign;
+        private SwitchCell roll;
+        private SwitchCell enemyOrder;
+        private SwitchCell encounterTimer;
+        private Picker EncounterTime;
+
         /// <summary>
         /// Builds the campaign tabs: players, chapters, combat, towns and settings
         /// </summary>
@@ -39,7 +62,7 @@ namespace DM_Tools.Game_Master
             PlayerListView = new ListView { HasUnevenRows = true };
             PlayerListView.ItemTapped += PlayerListView_ItemTapped;
             Background(PlayerListView);
-            PlayerListView.ItemTemplate = new DataTemplate(new PlayerItemTemplate { root = this }.LoadDataTemplate);
+            PlayerListView.ItemTemplate = new DataTemplate(new ItemNameCellTemplate { root = this }.LoadDataTemplate);
             playersLayout.Children.Add(PlayerListView);
 
             addPlayer = new Button();
@@ -87,7 +110,7 @@ namespace DM_Tools.Game_Master
             ChapterListView = new ListView { HasUnevenRows = true };
             Background(ChapterListView);
             ChapterListView.ItemTapped += ChapterListView_ItemTapped;
-            ChapterListView.ItemTemplate = new DataTemplate(new ChapterItemTemplate { root = this }.LoadDataTemplate);
+            ChapterListView.ItemTemplate = CreateTitleCellTemplate();
             chaptersLayout.Children.Add(ChapterListView);
 
             addChapter = new Button();
@@ -127,7 +150,7 @@ namespace DM_Tools.Game_Master
             EncounterListView = new ListView { HasUnevenRows = true };
             Background(EncounterListView);
             EncounterListView.ItemTapped += EncounterListView_ItemTapped;
-            EncounterListView.ItemTemplate = new DataTemplate(new EncounterItemTemplate { root = this }.LoadDataTemplate);
+            EncounterListView.ItemTemplate = new DataTemplate(new NameCellTemplate().LoadDataTemplate);
             combatLayout.Children.Add(EncounterListView);
 
             var combatButtons = new FlexLayout();
@@ -182,7 +205,7 @@ namespace DM_Tools.Game_Master
             TownListView = new ListView { HasUnevenRows = true };
             Background(TownListView);
             TownListView.ItemTapped += onTownClicked;
-            TownListView.ItemTemplate = new DataTemplate(new TownItemTemplate { root = this }.LoadDataTemplate);
+            TownListView.ItemTemplate = CreateNameCellTemplate();
             townsLayout.Children.Add(TownListView);
 
             newTown = new Button();

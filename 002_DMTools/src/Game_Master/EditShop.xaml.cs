@@ -4,7 +4,7 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 using Plugin.FilePicker;
 using Plugin.FilePicker.Abstractions;
-using DM_Tools.NPC_Generator;
+using NPC_Generator;
 using DM_Tools;
 using DM_Tools.Towngenerator;
 

@@ -1,4 +1,3 @@
-using DM_Tools.Data;
 using System;
 using System.Timers;
 using Xamarin.Forms;

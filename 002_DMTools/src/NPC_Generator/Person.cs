@@ -105,7 +105,7 @@ namespace NPC_Generator {
             size = sizeIN;
             Legendary = legend;
         }
-        public Person(string RaceIN, int ACIN, int HPIN, float ChallengeIN) {
+        public Person(string RaceIN, int ACIN, int HPIN, float ChallengeIN = 0) {
             Race = RaceIN;
             ArmorClass = ACIN;
             MaxHP = HPIN;

@@ -4,9 +4,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using DM_Tools.Game_Master_Tools;
-using DM_Tools.Mapping;
-using AdMob;
-using AdMob.Interface;
 
 namespace DM_Tools
 {

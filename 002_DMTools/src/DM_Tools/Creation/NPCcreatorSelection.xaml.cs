@@ -1,6 +1,4 @@
 using NPC_Generator;
-using NPC_Generator.BaseProgram;
-using NPC_Generator.BaseProgram.Gear;
 using System;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -387,7 +387,7 @@ namespace DM_Tools.Creation {
 
         }
 
-        public ShopGenerated(DM_Tools.NPC_Generator.Person personIN) {
+        public ShopGenerated(NPC_Generator.Person personIN) {
             //This function acts as a replay function that allows users to view their NPC saved from the campaign
             InitializeComponent();
             Clipboard.SetTextAsync("");

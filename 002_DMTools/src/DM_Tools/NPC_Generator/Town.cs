@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace NPC_Generator
 {
-    using static NPC_and_Merchant;
+    using NPC_and_Merchant;
     using Towngenerator = DM_Tools.Towngenerator;
 
     [Serializable]

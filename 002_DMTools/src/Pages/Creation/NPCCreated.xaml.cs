@@ -3,7 +3,6 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using DM_Tools.Data_Pages.Basic_Info;
 using DM_Tools.Game_Master_Tools;
 using Plugin.FilePicker;
 using Plugin.FilePicker.Abstractions;

@@ -1,5 +1,5 @@
-using DM_Tools.NPC_and_Merchant;
-using DM_Tools.NPC_Generator;
+using NPC_and_Merchant;
+using NPC_Generator;
 using System.IO;
 using Xamarin.Essentials;
 using System.Collections.Generic;

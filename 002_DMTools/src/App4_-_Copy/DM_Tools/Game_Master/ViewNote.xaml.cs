@@ -7,7 +7,7 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 
 using DM_Tools.Game_Master_Tools;
-using DM_Tools.NPC_and_Merchant;
+using NPC_and_Merchant;
 using DM_Tools.NPCgenerator;
 
 namespace DM_Tools.Game_Master {

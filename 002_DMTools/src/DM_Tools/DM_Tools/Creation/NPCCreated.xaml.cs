@@ -715,7 +715,7 @@ namespace DM_Tools.Creation
         /// <param name="e"></param>
         private async void ReRunClicked3(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new Creation.NPCCreation());                         //Sends user to the NPC creation page. 
+            await Navigation.PushAsync(new NPCCreation());                         //Sends user to the NPC creation page. 
             Navigation.RemovePage(Navigation.NavigationStack[Navigation.NavigationStack.Count - 2]); //Removes the middle page, Generator page
         }
 
@@ -796,7 +796,7 @@ namespace DM_Tools.Creation
         /// <param name="e"></param>
         private async void Edit_Clicked(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new Creation.NPCCreation(newTown, newCamp, townListView, person));
+            await Navigation.PushAsync(new NPCCreation(newTown, newCamp, townListView, person));
         }
     }
 }

@@ -15,6 +15,32 @@ namespace DM_Tools.Creation
             InitializeComponent();
         }
 
+        private FlexLayout flexLayout;
+        private ImageButton favoriteButton;
+        private ScrollView MainScroll;
+        private Label npcName2;
+        private Label Race2;
+        private Label Age2;
+        private Label Personality;
+        private Label personality;
+        private Label Stats2;
+        private Label Strength2;
+        private Label Dexterity2;
+        private Label Constitution2;
+        private Label Intelligence2;
+        private Label Wisdom2;
+        private Label Charisma2;
+        private Label Wealth2;
+        private Label Inventory2;
+        private Label StoreWealth;
+        private Frame blank;
+        private ListView shopView;
+        private Button Copy;
+        private Button Add;
+        private Button Edit;
+        private Button RemovePerson;
+        private Button ReRun2;
+
         private void InitializeComponent()
         {
             NavigationPage.SetHasBackButton(this, true);
@@ -159,12 +185,30 @@ namespace DM_Tools.Creation
             // Store inventory list
             shopView = new ListView { HeightRequest = 150, RowHeight = 30 };
             shopView.SetAppThemeColor(VisualElement.BackgroundColorProperty, Color.FloralWhite, Color.Black);
-            var shopTemplate = new DataTemplate();
-            var templateLoader = new dz();
-            templateLoader.parentValues = new object[] { shopTemplate, shopView, mainStack, MainScroll, this };
-            templateLoader.root = this;
-            ((Xamarin.Forms.Internals.IDataTemplate)shopTemplate).LoadTemplate = templateLoader.LoadDataTemplate;
-            shopView.ItemTemplate = shopTemplate;
+            var _listItemTemplate = new DataTemplate(() =>
+            {
+                var label = new Label
+                {
+                    FontSize = 20,
+                };
+                label.SetBinding(Label.TextProperty, "info");
+                label.SetAppThemeColor(Label.TextColorProperty, Color.Black, Color.White);
+
+                var Frame = new Frame
+                {
+                    CornerRadius = 10,
+                    Margin = new Thickness(2),
+                    Padding = new Thickness(2),
+                    Content = label,
+                };
+                Frame.SetAppThemeColor(VisualElement.BackgroundColorProperty, Color.WhiteSmoke, Color.Black);
+
+                return new ViewCell
+                {
+                    View = Frame,
+                };
+            });
+            shopView.ItemTemplate = _listItemTemplate;
             mainStack.Children.Add(shopView);
 
             // Action buttons

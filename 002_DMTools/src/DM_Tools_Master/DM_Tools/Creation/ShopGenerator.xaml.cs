@@ -1,5 +1,5 @@
 using DM_Tools.Game_Master_Tools;
-using DM_Tools.NPC_Generator;
+using NPC_Generator;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

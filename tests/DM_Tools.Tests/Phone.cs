@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using Xamarin.Forms.TextMode;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DM_Tools.Tests
+{
+    /// <summary>Starts the real App on the text screen, with its own empty data folder.</summary>
+    public abstract class Phone : IDisposable
+    {
+        protected readonly StringWriter Output = new StringWriter();
+        protected readonly string DataFolder = Path.Combine(Path.GetTempPath(), "dm-tools-tests", Guid.NewGuid().ToString("N"));
+        protected TextScreen Screen;
+
+        protected Phone() => Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataFolder);
+
+        protected string AppData => Path.Combine(DataFolder, "DM_Tools");
+
+        protected TextScreen Start()
+        {
+            Screen = new TextScreen(new App(), Output);
+            return Screen;
+        }
+
+        /// <summary>Runs the commands as typed on the text screen, each answering its dialogs from <paramref name="answers"/>.</summary>
+        protected string Run(string commands, params string[] answers)
+        {
+            foreach (var answer in answers)
+                Screen.Answers.Enqueue(answer);
+            foreach (var command in commands.Split('\n'))
+                Screen.Command(command);
+            Assert.Empty(Screen.Errors);
+            return Screen.Show();
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(DataFolder))
+                Directory.Delete(DataFolder, true);
+        }
+    }
+}

@@ -83,19 +83,22 @@ namespace Xamarin.Forms
         public bool HasUnevenRows { get; set; }
         public int RowHeight { get; set; } = -1;
 
-        /// <summary>The rows' items and cells, made when the items or the template are set.</summary>
-        public IReadOnlyList<(object Item, Cell Cell)> Rows { get; private set; } = new (object, Cell)[0];
+        IReadOnlyList<(object Item, Cell Cell)> rows;
+
+        /// <summary>The rows' items and cells; as on a phone, the cells are made when the list is first shown
+        /// after its items or template are set, and keep what they showed until then.</summary>
+        public IReadOnlyList<(object Item, Cell Cell)> Rows => rows ??= MakeRows();
 
         public IEnumerable ItemsSource
         {
             get => itemsSource;
-            set { itemsSource = value; MakeRows(); }
+            set { itemsSource = value; rows = null; }
         }
 
         public DataTemplate ItemTemplate
         {
             get => itemTemplate;
-            set { itemTemplate = value; MakeRows(); }
+            set { itemTemplate = value; rows = null; }
         }
 
         public object SelectedItem
@@ -106,7 +109,7 @@ namespace Xamarin.Forms
                 if (Equals(selectedItem, value))
                     return;
                 selectedItem = value;
-                ItemSelected?.Invoke(this, new SelectedItemChangedEventArgs(value, Rows.Select(r => r.Item).ToList().IndexOf(value)));
+                ItemSelected?.Invoke(this, new SelectedItemChangedEventArgs(value, itemsSource?.Cast<object>().ToList().IndexOf(value) ?? -1));
             }
         }
 
@@ -129,17 +132,17 @@ namespace Xamarin.Forms
             ItemTapped?.Invoke(this, new ItemTappedEventArgs(null, item, index));
         }
 
-        void MakeRows()
+        IReadOnlyList<(object, Cell)> MakeRows()
         {
-            var rows = new List<(object, Cell)>();
+            var made = new List<(object, Cell)>();
             foreach (var item in itemsSource ?? new object[0])
             {
                 var cell = itemTemplate == null ? new TextCell { Text = item?.ToString() } : (Cell)itemTemplate.CreateContent();
                 cell.Parent = this;
                 cell.BindingContext = item;
-                rows.Add((item, cell));
+                made.Add((item, cell));
             }
-            Rows = rows;
+            return made;
         }
     }
 

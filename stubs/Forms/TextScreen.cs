@@ -184,7 +184,9 @@ namespace Xamarin.Forms.TextMode
         /// <summary>Taps row <paramref name="number"/> (from 1) of the list; with no name, of the only list shown.</summary>
         public void Row(string list, int number)
         {
-            var view = list == "" ? Shown().Select(s => s.Element).OfType<ListView>().Single() : Find<ListView>(list);
+            var lists = Shown().Select(s => s.Element).OfType<ListView>().ToList();
+            var view = list != "" ? Find<ListView>(list) : lists.Count == 1 ? lists[0]
+                : throw new InvalidOperationException("Name the list: this page shows " + lists.Count + " lists");
             if (number < 1 || number > view.Rows.Count)
                 throw new InvalidOperationException("The list has " + view.Rows.Count + " rows");
             view.TapRow(number - 1);

@@ -328,11 +328,14 @@ namespace DM_Tools.Game_Master
             if (!firstSetup)
             {
                 campaign.setEnemyOrder();
+                campaign.saveCampaign();
             }
         }
 
         private void timerSelected(object sender, EventArgs e)
         {
+            if (firstSetup)
+                return;
             if (EncounterTime.SelectedItem.ToString() == "20 sec")
             {
                 if (campaign != null)
@@ -380,6 +383,7 @@ namespace DM_Tools.Game_Master
                 {
                     campaign.setTimerCombat(0);
                 }
+                campaign.saveCampaign();
             }
         }
 
@@ -427,6 +431,7 @@ namespace DM_Tools.Game_Master
                             message.Attachments.Add(new EmailAttachment(file, "Gamesave"));
 
                             await Email.ComposeAsync(message);
+                            found = false;
 
                         }
                         stream.Close();

@@ -286,8 +286,11 @@ namespace Xamarin.Forms.TextMode
         T TryFind<T>(string name, Func<T, bool> kind) where T : Element
         {
             var shown = Shown().Select(s => s.Element).OfType<T>().Where(e => kind == null || kind(e)).ToList();
-            var fields = FieldNames();
-            return shown.FirstOrDefault(e => fields.TryGetValue(e, out var field) && field == name.Trim())
+            var page = TopPage();
+            object field = null;
+            for (var type = page.GetType(); type != null && field == null; type = type.BaseType)
+                field = type.GetField(name.Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)?.GetValue(page);
+            return shown.FirstOrDefault(e => e == field)
                 ?? shown.FirstOrDefault(e => string.Equals(Text(e), name.Trim(), StringComparison.OrdinalIgnoreCase));
         }
 

@@ -376,6 +376,7 @@ namespace DM_Tools.Creation
 				StoreWealth.Text += newNPC.getStoreWealth();
 				//----
 
+			}
 				//------------------------
 				//Save NPC Information to Clipboard
 				//------------------------
@@ -434,7 +435,6 @@ namespace DM_Tools.Creation
 				sb.Append("*-------------------------------------------*\n\n");
 				//--------
 
-			}
 			
 
 			try
@@ -813,6 +813,7 @@ namespace DM_Tools.Creation
 				StoreWealth.Text += newNPC.getStoreWealth();
 				//----
 
+			}
 				//------------------------
 				//Save NPC Information to Clipboard
 				//------------------------
@@ -871,7 +872,6 @@ namespace DM_Tools.Creation
 				sb.Append("*-------------------------------------------*\n\n");
 				//--------
 
-			}
 			
 
 			try

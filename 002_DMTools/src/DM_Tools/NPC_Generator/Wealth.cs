@@ -107,7 +107,6 @@ namespace NPC_Generator
                 temp.changeCopper(rnd.Next(500, 1200));
             }
 
-            personIN.changeGoldNode(temp);
 
             return temp;
         }

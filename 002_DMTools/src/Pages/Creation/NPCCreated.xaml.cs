@@ -20,7 +20,7 @@ namespace DM_Tools.Creation
                 newCamp.saveCampaign();
                 townListView.BeginRefresh();
                 townListView.ItemsSource = null;
-                townListView.ItemsSource = newCamp.getShops();
+                townListView.ItemsSource = newTown.getCitzens();
                 townListView.EndRefresh();
                 await Navigation.PopAsync();
             }

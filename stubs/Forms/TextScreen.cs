@@ -344,7 +344,7 @@ namespace Xamarin.Forms.TextMode
                 case Button button: shown.Add((button, "[" + button.Text + "]")); break;
                 case ImageButton image: shown.Add((image, "[" + image.Source + "]")); break;
                 case Image image: shown.Add((image, "<" + image.Source + ">")); break;
-                case InputView input: shown.Add((input, input.Placeholder + ": \"" + input.Text + "\"")); break;
+                case InputView input: shown.Add((input, (input.Placeholder ?? Name()) + ": \"" + input.Text + "\"")); break;
                 case Picker picker:
                     shown.Add((picker, Name() + ": " + picker.Items.ElementAtOrDefault(picker.SelectedIndex) + " (items: " + string.Join(" | ", picker.Items) + ")"));
                     break;

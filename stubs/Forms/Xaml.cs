@@ -86,7 +86,7 @@ namespace Xamarin.Forms.Xaml
                 if (local.Contains('.'))
                 {
                     var member = local.Substring(local.IndexOf('.') + 1);
-                    var property = target.GetType().GetProperty(member);
+                    var property = Property(target.GetType(), member);
                     var values = child.Elements().Select(e => Create(e, page)).ToList();
                     if (property == null)
                         SetAttached(target, local, values.Single());
@@ -98,7 +98,7 @@ namespace Xamarin.Forms.Xaml
                 else
                 {
                     var content = target.GetType().GetCustomAttribute<ContentPropertyAttribute>(true).Name;
-                    var property = target.GetType().GetProperty(content);
+                    var property = Property(target.GetType(), content);
                     var value = Create(child, page);
                     if (property.GetValue(target) is IList list && property.SetMethod?.IsPublic != true)
                         list.Add(value);
@@ -150,11 +150,20 @@ namespace Xamarin.Forms.Xaml
 
         static void SetMember(object target, string member, string text)
         {
-            var property = target.GetType().GetProperty(member)
+            var property = Property(target.GetType(), member)
                 ?? throw new InvalidOperationException("XAML: " + target.GetType().Name + " has no " + member);
             var value = Markup(text, property.PropertyType, target, member);
             if (value != Unset)
                 property.SetValue(target, value);
+        }
+
+        /// <summary>The most derived public property of that name (Grid.Children hides Layout's).</summary>
+        static PropertyInfo Property(Type type, string name)
+        {
+            for (; type != null; type = type.BaseType)
+                if (type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) is PropertyInfo property)
+                    return property;
+            return null;
         }
 
         static readonly object Unset = new object();

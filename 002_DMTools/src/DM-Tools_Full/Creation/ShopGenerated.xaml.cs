@@ -50,6 +50,7 @@ namespace DM_Tools.Creation
             Race2.Text += newNPC.getRace() + " ";
             Race2.Text += "(" + newNPC.getAlignment() + " ";
             Race2.Text += newNPC.getClass() + ")";
+            Age2.Text = Age2.Text + newNPC.getAge();
             stats = newNPC.getStats();
             Strength2.Text += System.Convert.ToString(stats[0]);
             Dexterity2.Text += System.Convert.ToString(stats[1]);
@@ -524,7 +525,10 @@ namespace DM_Tools.Creation
 
         private async void ReRunClicked2(System.Object sender, System.EventArgs e)
         {
-            await Navigation.PushAsync(new ShopGenerated(RaceINA, ClassINA, NameINA, EconomyINA, campaign, shopListView));
+            if (campaign == null)
+                await Navigation.PushAsync(new ShopGenerated(RaceINA, ClassINA, NameINA, EconomyINA));
+            else
+                await Navigation.PushAsync(new ShopGenerated(RaceINA, ClassINA, NameINA, EconomyINA, campaign, shopListView));
             Navigation.RemovePage(Navigation.NavigationStack[Navigation.NavigationStack.Count - 2]);
         }
 

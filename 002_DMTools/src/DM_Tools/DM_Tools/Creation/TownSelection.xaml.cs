@@ -216,7 +216,7 @@ namespace DM_Tools
                             newNode = new RacePercentNode();
                         } else if(subRace >= 7 && subRace <= 13) 
                         {
-                            newNode.setRace("Wood Elf");
+                            newNode.setRace("Elf");
                             percentRandom.Next(0, spinCap);
                             spinRandom = percentRandom.Next(0, (spinCap - spinCounter));
                             newNode.setPercent(percents[spinRandom]);
@@ -226,7 +226,7 @@ namespace DM_Tools
                         }
                         else
                         {
-                            newNode.setRace("Dark Elf");
+                            newNode.setRace("Elf");
                             percentRandom.Next(0, spinCap);
                             spinRandom = percentRandom.Next(0, (spinCap - spinCounter));
                             newNode.setPercent(percents[spinRandom]);
@@ -266,7 +266,7 @@ namespace DM_Tools
                             newNode = new RacePercentNode();
                         } else
                         {
-                            newNode.setRace("Forest Gnome");
+                            newNode.setRace("Gnome");
                             percentRandom.Next(0, spinCap);
                             spinRandom = percentRandom.Next(0, (spinCap - spinCounter));
                             newNode.setPercent(percents[spinRandom]);
@@ -306,7 +306,7 @@ namespace DM_Tools
                             newNode = new RacePercentNode();
                         } else
                         {
-                            newNode.setRace("Mountain Dwarf");
+                            newNode.setRace("Dwarf");
                             percentRandom.Next(0, spinCap);
                             spinRandom = percentRandom.Next(0, (spinCap - spinCounter));
                             newNode.setPercent(percents[spinRandom]);

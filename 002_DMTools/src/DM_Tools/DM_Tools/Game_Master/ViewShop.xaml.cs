@@ -20,6 +20,8 @@ namespace DM_Tools.Game_Master
             NPC_Generator.Person p = ShopIN.owner;
             newShop = ShopIN;
             InitializeComponent();
+            foodView.ItemTemplate = CreateInfoTemplate();
+            shopView.ItemTemplate = CreateInfoTemplate();
             if (campIN == null)
             {
                 editShop.IsVisible = false;

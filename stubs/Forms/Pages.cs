@@ -237,19 +237,7 @@ namespace Xamarin.Forms
                 context.Post(_ => action(), null);
         }
 
-        /// <summary>Calls back on the main thread every interval for as long as the callback returns true.</summary>
-        public static void StartTimer(TimeSpan interval, Func<bool> callback)
-        {
-            var context = SynchronizationContext.Current ?? TextMode.TextScreen.MainThread;
-            Timer timer = null;
-            timer = new Timer(_ => context.Post(__ =>
-            {
-                if (timer != null && !callback())
-                {
-                    timer.Dispose();
-                    timer = null;
-                }
-            }, null), null, interval, interval);
-        }
+        /// <summary>Calls back on the main thread every interval, as the phone's time passes, for as long as the callback returns true.</summary>
+        public static void StartTimer(TimeSpan interval, Func<bool> callback) => TextMode.TextScreen.StartTimer(interval, callback);
     }
 }

@@ -38,6 +38,8 @@ namespace Xamarin.Forms.TextMode
         readonly Func<string> nextAnswer;
         readonly MainThreadContext mainThread = new MainThreadContext();
         readonly Queue<Dialog> dialogs = new Queue<Dialog>();
+        readonly List<Ticker> timers = new List<Ticker>();
+        TimeSpan clock;
 
         /// <summary>Answers for dialogs, given in advance (tests); an interactive run reads them from its input.</summary>
         public Queue<string> Answers { get; } = new Queue<string>();
@@ -80,10 +82,12 @@ namespace Xamarin.Forms.TextMode
             }) { IsBackground = true }.Start();
 
             TextScreen screen = null;
+            var watch = System.Diagnostics.Stopwatch.StartNew();
             string NextLine()
             {
                 while (true)
                 {
+                    screen?.Elapse(watch.Elapsed - screen.clock);
                     screen?.Pump();
                     if (lines.TryTake(out var read, 50))
                     {
@@ -114,6 +118,28 @@ namespace Xamarin.Forms.TextMode
 
         public static void Report(string text) => current?.output.WriteLine("(" + text + ")");
 
+        internal static void StartTimer(TimeSpan interval, Func<bool> callback) =>
+            current?.timers.Add(new Ticker { Interval = interval, Callback = callback, Due = current.clock + interval });
+
+        /// <summary>Lets time pass on the phone: each timer fires on the main thread for every interval that ends meanwhile.</summary>
+        public void Elapse(TimeSpan time)
+        {
+            var end = clock + time;
+            Ticker next;
+            while ((next = timers.Where(t => t.Due <= end).OrderBy(t => t.Due).FirstOrDefault()) != null)
+            {
+                clock = next.Due;
+                next.Due += next.Interval;
+                mainThread.Post(_ =>
+                {
+                    if (!next.Callback())
+                        timers.Remove(next);
+                }, null);
+                Pump();
+            }
+            clock = end;
+        }
+
         /// <summary>Runs one command: tap VIEW, type VIEW TEXT, pick VIEW ITEM, toggle VIEW, row LIST N, tab TITLE, back.</summary>
         public void Command(string line)
         {
@@ -143,15 +169,27 @@ namespace Xamarin.Forms.TextMode
             }
         }
 
+        /// <summary>Taps a button; "LIST N" taps the button in row N of a list.</summary>
         public void Tap(string view)
         {
-            switch (Find<View>(view, v => v is Button || v is ImageButton))
+            switch (TryFind<View>(view, v => v is Button || v is ImageButton) ?? RowButton(view) ?? Find<View>(view, v => v is Button || v is ImageButton))
             {
                 case Button button: button.SendClicked(); break;
                 case ImageButton image: image.SendClicked(); break;
                 default: throw new InvalidOperationException("\"" + view + "\" is not a button");
             }
             Settle();
+        }
+
+        View RowButton(string view)
+        {
+            var at = view.LastIndexOf(' ');
+            if (at < 0 || !int.TryParse(view.Substring(at + 1), out var number) || !(TryFind<ListView>(view.Substring(0, at), null) is ListView list)
+                || number < 1 || number > list.Rows.Count)
+                return null;
+            var row = new List<(Element Element, string Line)>();
+            Walk(list.Rows[number - 1].Cell, row, new Dictionary<Element, string>());
+            return row.Select(r => r.Element).OfType<View>().FirstOrDefault(v => v is Button || v is ImageButton);
         }
 
         public void Type(string view, string text)
@@ -371,6 +409,12 @@ namespace Xamarin.Forms.TextMode
                     }
                     break;
             }
+        }
+
+        sealed class Ticker
+        {
+            public TimeSpan Interval, Due;
+            public Func<bool> Callback;
         }
 
         /// <summary>The main thread's queue: what is posted to it runs between commands, in order.</summary>

@@ -79,7 +79,7 @@ namespace DM_Tools.MonsterGenerator
             {
                 runs++;
                 #region Artic
-                if(env == "Artic")
+                if(env == "Arctic")
                 {
                     Person newMon = Monsters.Artic[rand.Next(0, Monster_Library.Monsters.Artic.Length-1)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);

@@ -14,14 +14,6 @@ namespace DM_Tools.Tests
             return Run("tap Campaigns\ntap New Game\ntype Game Name... " + name + "\ntype World Name... Oerth\ntype Era... CY 576\ntap Create New Game");
         }
 
-        Campaign Saved(string name = "Greyhawk")
-        {
-            using (var stream = File.OpenRead(Path.Combine(AppData, name + ".campaign")))
-#pragma warning disable SYSLIB0011
-                return (Campaign)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
-#pragma warning restore SYSLIB0011
-        }
-
         [Fact]
         public void SavedCampaignsLoadAtStartAndACorruptFileIsSkipped()
         {

@@ -13,14 +13,6 @@ namespace DM_Tools.Tests
     {
         static readonly Regex MonsterRow = new Regex(@"\n\d+\. (.+?) (\d+) ?: (\d+) AC, (\d+) HP");
 
-        Campaign Saved()
-        {
-            using (var stream = File.OpenRead(Path.Combine(AppData, "Greyhawk.campaign")))
-#pragma warning disable SYSLIB0011
-                return (Campaign)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
-#pragma warning restore SYSLIB0011
-        }
-
         /// <summary>A saved campaign with the player Ana (and the given settings); the app opens at its Combat tab.</summary>
         void OpenCombatTab(int timer = 0, bool autoRoll = false)
         {

@@ -8,8 +8,6 @@ namespace DM_Tools.Tests
 {
     public class NpcTests : Phone
     {
-        string Clipboard => Xamarin.Essentials.Clipboard.GetTextAsync().Result;
-
         /// <summary>A saved campaign with the town Hommlet and its citizens; the app opens at the town.</summary>
         string OpenTown(params Person[] citizens)
         {
@@ -24,13 +22,7 @@ namespace DM_Tools.Tests
             return Run("tap Campaigns\nrow 1\ntab Towns\nrow 1");
         }
 
-        Town SavedTown()
-        {
-            using (var stream = File.OpenRead(Path.Combine(AppData, "Greyhawk.campaign")))
-#pragma warning disable SYSLIB0011
-                return ((Campaign)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream)).getTowns()[0];
-#pragma warning restore SYSLIB0011
-        }
+        Town SavedTown() => Saved().getTowns()[0];
 
         static Person Citizen(string name, string race = "Human", string cls = "Guard") =>
             new Generate_NPC().Random_Generate_NPC(race, cls, name);

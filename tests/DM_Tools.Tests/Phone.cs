@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using DM_Tools.Game_Master_Tools;
 using Xamarin.Forms.TextMode;
 using Xunit;
 
@@ -17,6 +18,17 @@ namespace DM_Tools.Tests
         protected Phone() => Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataFolder);
 
         protected string AppData => Path.Combine(DataFolder, "DM_Tools");
+
+        protected static string Clipboard => Xamarin.Essentials.Clipboard.GetTextAsync().Result;
+
+        /// <summary>The campaign as saved in the app's data folder.</summary>
+        protected Campaign Saved(string name = "Greyhawk")
+        {
+            using (var stream = File.OpenRead(Path.Combine(AppData, name + ".campaign")))
+#pragma warning disable SYSLIB0011
+                return (Campaign)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
+#pragma warning restore SYSLIB0011
+        }
 
         protected TextScreen Start()
         {

@@ -11,17 +11,7 @@ namespace DM_Tools.Tests
     {
         static readonly string[] Races = { "Human", "High Elf", "Elf", "Hill Dwarf", "Dwarf", "Gnome", "Rock Gnome", "Half-Elf", "Half-Orc", "Tiefling", "Dragonborn", "Halfling" };
 
-        string Clipboard => Xamarin.Essentials.Clipboard.GetTextAsync().Result;
-
         const string TinyTown = "type Town Name Hommlet\npick Economy Fine\npick Size Tiny\n";
-
-        Campaign Saved()
-        {
-            using (var stream = File.OpenRead(Path.Combine(AppData, "Greyhawk.campaign")))
-#pragma warning disable SYSLIB0011
-                return (Campaign)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
-#pragma warning restore SYSLIB0011
-        }
 
         /// <summary>A saved campaign whose town has a merchant with food and stock; the app opens at the merchant's shop.</summary>
         string OpenShop()

@@ -97,6 +97,7 @@ namespace DM_Tools.Tests
             Assert.Contains("\n2. Zed(", town);
             Assert.Contains("\n3. Yara(Human: Guard)", town);
             Assert.Equal(3, SavedTown().getCitzens().Count);
+            Assert.Contains("\n1. Yara(Human: Guard)", Run("type Search Town... yara"));
             Assert.Equal(4, Xamarin.Forms.Application.Current.MainPage.Navigation.NavigationStack.Count);
         }
 
@@ -134,6 +135,7 @@ namespace DM_Tools.Tests
             var town = Run("row CitizensListView 1\ntap Remove From Town");
             Assert.Contains("1. Bea(Human: Guard)", town);
             Assert.DoesNotContain("Ana", town);
+            Assert.DoesNotContain("Ana", Run("type Search Town... a"));
             Assert.Equal("Bea", SavedTown().getCitzens().Single().getFirstName());
         }
     }

@@ -141,11 +141,11 @@ namespace DM_Tools.Game_Master
             CitizensListView.BeginRefresh();
             if (string.IsNullOrWhiteSpace(e.NewTextValue))
             {
-                CitizensListView.ItemsSource = this.citizenList;
+                CitizensListView.ItemsSource = newTown.getCitzens();
             }
             else
             {
-                CitizensListView.ItemsSource = this.citizenList.Where(i => i.name.ToLower().Contains(e.NewTextValue.ToLower()));
+                CitizensListView.ItemsSource = newTown.getCitzens().Where(i => i.name.ToLower().Contains(e.NewTextValue.ToLower()));
             }
             CitizensListView.EndRefresh();
         }

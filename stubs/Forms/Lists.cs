@@ -104,17 +104,10 @@ namespace Xamarin.Forms
         public object SelectedItem
         {
             get => selectedItem;
-            set
-            {
-                if (Equals(selectedItem, value))
-                    return;
-                selectedItem = value;
-                ItemSelected?.Invoke(this, new SelectedItemChangedEventArgs(value, itemsSource?.Cast<object>().ToList().IndexOf(value) ?? -1));
-            }
+            set => selectedItem = value;
         }
 
         public event EventHandler<ItemTappedEventArgs> ItemTapped;
-        public event EventHandler<SelectedItemChangedEventArgs> ItemSelected;
 
         public void BeginRefresh()
         {

@@ -92,8 +92,6 @@ namespace Xamarin.Forms
             Length = length; IsRelative = isRelative;
         }
 
-        public static readonly FlexBasis Auto = default;
-
         internal static FlexBasis Parse(string text) => text.EndsWith("%")
             ? new FlexBasis(float.Parse(text.TrimEnd('%'), CultureInfo.InvariantCulture) / 100, true)
             : new FlexBasis(float.Parse(text, CultureInfo.InvariantCulture));
@@ -154,7 +152,6 @@ namespace Xamarin.Forms
 
     public class Easing
     {
-        public static readonly Easing Linear = new Easing();
         public static readonly Easing CubicOut = new Easing();
     }
 
@@ -185,17 +182,6 @@ namespace Xamarin.Forms
         public ItemTappedEventArgs(object group, object item, int itemIndex)
         {
             Group = group; Item = item; ItemIndex = itemIndex;
-        }
-    }
-
-    public class SelectedItemChangedEventArgs : EventArgs
-    {
-        public object SelectedItem { get; }
-        public int SelectedItemIndex { get; }
-
-        public SelectedItemChangedEventArgs(object selectedItem, int selectedItemIndex)
-        {
-            SelectedItem = selectedItem; SelectedItemIndex = selectedItemIndex;
         }
     }
 }

@@ -104,7 +104,6 @@ namespace Xamarin.Forms
     public class StackLayout : Layout<View>
     {
         public StackOrientation Orientation { get; set; }
-        public double Spacing { get; set; } = 6;
     }
 
     public class FlexLayout : Layout<View>
@@ -114,7 +113,6 @@ namespace Xamarin.Forms
         public FlexAlignItems AlignItems { get; set; }
 
         public static void SetGrow(BindableObject view, float value) => ((Element)view).Attached["Grow"] = value;
-        public static float GetGrow(BindableObject view) => ((Element)view).GetAttached("Grow", 0f);
         public static void SetAlignSelf(BindableObject view, FlexAlignSelf value) => ((Element)view).Attached["AlignSelf"] = value;
         public static void SetBasis(BindableObject view, FlexBasis value) => ((Element)view).Attached["Basis"] = value;
     }
@@ -128,9 +126,7 @@ namespace Xamarin.Forms
         public IList<ColumnDefinition> ColumnDefinitions { get; } = new List<ColumnDefinition>();
 
         public static void SetRow(BindableObject view, int value) => ((Element)view).Attached["Row"] = value;
-        public static int GetRow(BindableObject view) => ((Element)view).GetAttached("Row", 0);
         public static void SetColumn(BindableObject view, int value) => ((Element)view).Attached["Column"] = value;
-        public static int GetColumn(BindableObject view) => ((Element)view).GetAttached("Column", 0);
     }
 
     public sealed class GridList : ElementCollection<View>

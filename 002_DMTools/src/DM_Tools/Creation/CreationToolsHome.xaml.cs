@@ -4,6 +4,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using DM_Tools.Game_Master_Tools;
+using AdMob;
 
 namespace DM_Tools
 {

@@ -1,6 +1,7 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Plugin.FilePicker;
+using AdMob;
 
 namespace DM_Tools.Game_Master {
 	public partial class CampaignPage : TabbedPage {

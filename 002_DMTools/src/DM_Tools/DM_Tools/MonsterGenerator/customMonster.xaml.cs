@@ -6,6 +6,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 using DM_Tools.Monster_Library;
+using Plugin;
 
 
 namespace DM_Tools.MonsterGenerator

@@ -53,7 +53,7 @@ namespace Xamarin.Forms
 
         public Task<string> DisplayPromptAsync(string title, string message, string accept = "OK", string cancel = "Cancel",
             string placeholder = null, int maxLength = -1, Keyboard keyboard = null, string initialValue = "") =>
-            TextMode.TextScreen.Ask(new TextMode.Dialog(title, message, accept, cancel) { IsPrompt = true });
+            TextMode.TextScreen.Ask(new TextMode.Dialog(title, message, accept, cancel) { IsPrompt = true, MaxLength = maxLength });
     }
 
     [ContentProperty(nameof(Content))]

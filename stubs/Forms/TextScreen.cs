@@ -19,6 +19,7 @@ namespace Xamarin.Forms.TextMode
         public string Message { get; }
         public string[] Buttons { get; }
         public bool IsPrompt { get; set; }
+        public int MaxLength { get; set; } = -1;
         internal TaskCompletionSource<string> Answer { get; } = new TaskCompletionSource<string>();
 
         public Dialog(string title, string message, params string[] buttons)
@@ -172,7 +173,7 @@ namespace Xamarin.Forms.TextMode
         /// <summary>Taps a button; "LIST N" taps the button in row N of a list.</summary>
         public void Tap(string view)
         {
-            switch (TryFind<View>(view, v => v is Button || v is ImageButton) ?? RowButton(view) ?? Find<View>(view, v => v is Button || v is ImageButton))
+            switch (Enabled(TryFind<View>(view, v => v is Button || v is ImageButton) ?? RowButton(view) ?? Find<View>(view, v => v is Button || v is ImageButton), view))
             {
                 case Button button: button.SendClicked(); break;
                 case ImageButton image: image.SendClicked(); break;
@@ -180,6 +181,10 @@ namespace Xamarin.Forms.TextMode
             }
             Settle();
         }
+
+        /// <summary>A disabled view takes no tap, text, pick or toggle.</summary>
+        static T Enabled<T>(T element, string name) where T : Element =>
+            element is VisualElement visual && !visual.IsEnabled ? throw new InvalidOperationException("\"" + name + "\" is disabled") : element;
 
         View RowButton(string view)
         {
@@ -194,13 +199,13 @@ namespace Xamarin.Forms.TextMode
 
         public void Type(string view, string text)
         {
-            Find<InputView>(view).Text = text;
+            Enabled(Find<InputView>(view), view).Text = text;
             Settle();
         }
 
         public void Pick(string view, string item)
         {
-            var picker = Find<Picker>(view);
+            var picker = Enabled(Find<Picker>(view), view);
             var index = picker.Items.Select(i => i.ToLowerInvariant()).ToList().IndexOf(item.Trim().ToLowerInvariant());
             if (index < 0)
                 throw new InvalidOperationException("\"" + item + "\" is not one of " + string.Join(" | ", picker.Items));
@@ -210,7 +215,7 @@ namespace Xamarin.Forms.TextMode
 
         public void Toggle(string view)
         {
-            switch (Find<Element>(view, v => v is Switch || v is SwitchCell))
+            switch (Enabled(Find<Element>(view, v => v is Switch || v is SwitchCell), view))
             {
                 case Switch toggle: toggle.IsToggled = !toggle.IsToggled; break;
                 case SwitchCell cell: cell.On = !cell.On; break;
@@ -281,10 +286,11 @@ namespace Xamarin.Forms.TextMode
                     return;
                 var button = dialog.Buttons.FirstOrDefault(b => string.Equals(b, answer.Trim(), StringComparison.OrdinalIgnoreCase));
                 if (dialog.IsPrompt)
-                    button = answer.Trim().Equals("cancel", StringComparison.OrdinalIgnoreCase) ? null : answer;
+                    button = answer.Trim().Equals("cancel", StringComparison.OrdinalIgnoreCase) ? null
+                        : dialog.MaxLength >= 0 && answer.Length > dialog.MaxLength ? answer.Substring(0, dialog.MaxLength) : answer;
                 else if (button == null && dialog.Buttons.Length > 1)
                     continue;
-                dialogs.Dequeue().Answer.SetResult(button ?? dialog.Buttons.FirstOrDefault());
+                dialogs.Dequeue().Answer.SetResult(dialog.IsPrompt ? button : button ?? dialog.Buttons.FirstOrDefault());
                 Pump();
             }
         }

@@ -107,6 +107,13 @@ namespace DM_Tools.Tests
         }
 
         [Fact]
+        public void ACancelledInitiativeIsRolled()
+        {
+            OpenCombatTab();
+            Assert.Contains("1.  Ana | ", Run("tap Enter Combat", "cancel", "No"));
+        }
+
+        [Fact]
         public void CombatOnASavedEncounterAsksOrRollsTheMonstersInitiative()
         {
             OpenCombatTab(autoRoll: true);

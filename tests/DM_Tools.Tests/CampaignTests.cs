@@ -144,7 +144,9 @@ namespace DM_Tools.Tests
         public void SettingsSurviveReopeningAndARestart()
         {
             NewGame();
-            Run("tab Settings\ntoggle Roll enemy initiative\ntoggle Hide enemy order\npick EncounterTime 2 min\nback\nrow 1");
+            Run("tab Settings\ntoggle Roll enemy initiative\ntoggle Hide enemy order");
+            Assert.Equal((true, false), (Saved().getAutoRoll(), Saved().getEnemyOrder()));
+            Run("pick EncounterTime 2 min\nback\nrow 1");
             Start();
             var settings = Run("tap Campaigns\nrow 1\ntab Settings");
             Assert.Contains("Roll enemy initiative: on\nEncounters\nHide enemy order: off\nEnable Encounter Timer: on\nEncounterTime: 2 min", settings);
@@ -162,8 +164,13 @@ namespace DM_Tools.Tests
             Start();
             Run("tap Campaigns\nrow 1\ntab Settings\ntap Copy Campaign", "Mystara", "Okay");
             Assert.True(File.Exists(Path.Combine(AppData, "Mystara.campaign")));
+            Assert.Contains("3. Mystara", Run("back"));
+            Run("row 3\ntap New Player\nback", "Bob");
+            Assert.DoesNotContain("Bob", Run("row 1\ntab Chapters\ntap New Chapter\ntab Players"));
+            Assert.Empty(Saved(name).getPlayerList());
+            Assert.Equal("Bob", Saved("Mystara").getPlayerList().Single().name);
 
-            Run("tap Share Campaign");
+            Run("tab Settings\ntap Share Campaign");
             var mail = Output.ToString().Split('\n').Where(l => l.StartsWith("(E-mail composed")).ToList();
             Assert.Equal(new[] { "(E-mail composed: \"" + name + "\", attached: " + Path.Combine(AppData, name + ".campaign") + ")" }, mail);
 

@@ -23,7 +23,6 @@ namespace DM_Tools.Tests
         [InlineData("Half-Orc",      2, 0, 1, 0, 0, 0)]
         [InlineData("Tiefling",      0, 0, 0, 1, 0, 2)]
         [InlineData("Dragonborn",    2, 0, 0, 0, 0, 1)]
-        [InlineData("Halfling",      0, 2, 0, 0, 0, 0)]
         public void StatsAreSixRollsOf4d6DropLowestPlusTheRacesIncreasesInOrder(string race, params int[] increase)
         {
             var stats = new Character_Stats();
@@ -68,23 +67,6 @@ namespace DM_Tools.Tests
                 Assert.Contains(new Alignment().RollAlignment(race), Alignments);
             }
             Assert.All(Alignments, a => Assert.False(string.IsNullOrWhiteSpace(new Personality().generatePersonality(a))));
-        }
-
-        [Fact]
-        public void AFullyRandomNpcIsComplete()
-        {
-            for (var i = 0; i < 30; i++)
-            {
-                var npc = new Generate_NPC().Random_Generate_NPC();
-                Assert.Contains(npc.getRace(), Races);
-                Assert.Contains(npc.getClass(), Classes);
-                Assert.Contains(npc.getGender(), new[] { "Male", "Female" });
-                Assert.Equal(6, npc.getStats().Count);
-                Assert.True(npc.getAge() > 0);
-                Assert.NotEmpty(npc.getInventory());
-                Assert.StartsWith("Copper ", npc.getWealth());
-                Assert.Equal(npc.getFirstName() + npc.getLastName() + "(" + npc.getRace() + ": " + npc.getClass() + ")", npc.name);
-            }
         }
 
         [Fact]

@@ -497,6 +497,8 @@ namespace DM_Tools.Game_Master
                          campaign.getQuests(), campaign.getTowns(),
                          campaign.getChapters(), campaign.getEncounters());
                     campaign.saveCopyCampaign(newCampaign);
+                    using (var stream = File.OpenRead(Path.Combine(FileSystem.AppDataDirectory, newCampaign.getName() + ".campaign")))
+                        newCampaign = new BinaryFormatter().Deserialize(stream) as DM_Tools.Game_Master_Tools.Campaign;
                     gameList.Add(newCampaign);
                     await DisplayAlert("Success!", "Game added to list",
                         "Okay");

@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using DM_Tools.Game_Master_Tools;
 using Xunit;
 
@@ -7,6 +9,23 @@ namespace DM_Tools.Tests
 {
     public class CampaignTests : Phone
     {
+        /// <summary>A class that is no part of a save: it notes when a file brings it to life.</summary>
+        [Serializable]
+        public class Stranger
+        {
+            public static bool Made;
+            [OnDeserialized] void Arrived(StreamingContext context) => Made = true;
+        }
+
+        void SaveStranger(string path)
+        {
+            Stranger.Made = false;
+            using (var stream = File.Create(path))
+#pragma warning disable SYSLIB0011
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new Stranger());
+#pragma warning restore SYSLIB0011
+        }
+
         /// <summary>Campaigns → New Game with a name, world and era: the campaign's page opens.</summary>
         string NewGame(string name = "Greyhawk")
         {
@@ -19,10 +38,12 @@ namespace DM_Tools.Tests
         {
             new Campaign { name = "Greyhawk" }.saveCampaign();
             File.WriteAllText(Path.Combine(AppData, "Broken.campaign"), "not a campaign");
+            SaveStranger(Path.Combine(AppData, "Stranger.campaign"));
             Start();
             var list = Run("tap Campaigns");
             Assert.Contains("1. Greyhawk", list);
             Assert.DoesNotContain("2.", list);
+            Assert.False(Stranger.Made);
         }
 
         [Fact]
@@ -66,6 +87,10 @@ namespace DM_Tools.Tests
 
             Run("tap Import", Path.Combine(DataFolder, "shared.bin.missing"), "Okay");
             Assert.Contains("-- Error --", Output.ToString());
+
+            SaveStranger(file);
+            Assert.DoesNotContain("2.", Run("tap Import", file, "Okay"));
+            Assert.False(Stranger.Made);
         }
 
         [Fact]

@@ -107,10 +107,16 @@ namespace DM_Tools.Tests
         }
 
         [Fact]
-        public void ACancelledInitiativeIsRolled()
+        public void ACancelledOrEmptyAnswerIsRolledOrZero()
         {
             OpenCombatTab();
             Assert.Contains("1.  Ana | ", Run("tap Enter Combat", "cancel", "No"));
+            var page = Run("back\ntap Enter Combat", "", "Yes", "Orc", "", "", "", "", "No");
+            Assert.Contains("Ana | ", page);
+            Assert.Contains(" Orc | ", page);
+            Assert.Contains(" Gob | ", Run("tap Add Person/Creature", "Gob", "", "", "", ""));
+            Run("back\ntap New Encounter\ntap Encounter Creator\ntype encName Lair\npick partySize 4\npick partyLevel 3\npick category Beast\npick monsterList Wolf\ntap Add Monster\ntap Add to Game");
+            Assert.Contains("Wolf 1  | ", Run("row 1\ntap Enter Combat", "", "", "No"));
         }
 
         [Fact]
@@ -143,6 +149,11 @@ namespace DM_Tools.Tests
             Assert.DoesNotContain("(Vibrating", Output.ToString());
             Screen.Elapse(TimeSpan.FromSeconds(1));
             Assert.Contains("(Vibrating for 500 ms)", Output.ToString());
+
+            var shaken = Output.ToString().Length;
+            Run("back");
+            Screen.Elapse(TimeSpan.FromSeconds(30));
+            Assert.DoesNotContain("(Vibrating", Output.ToString().Substring(shaken));
         }
     }
 }

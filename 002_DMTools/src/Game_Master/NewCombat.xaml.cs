@@ -17,6 +17,8 @@ namespace DM_Tools.Game_Master
         bool morePeople = true;
         private System.Timers.Timer timer;
         bool pause = true;
+        bool shown = true;      //the turn timer runs only while this page is shown
+        bool ticking;
 
         int combatTime;
 
@@ -63,8 +65,11 @@ namespace DM_Tools.Game_Master
 
         public void startTimer() 
         {
+            ticking = true;
             Device.StartTimer(TimeSpan.FromSeconds(1), () =>
             {
+                if (!shown)
+                    return ticking = false;
                 if (combatTime >= 0 && !pause)
                 {
                     TimerLabel.Text = "Time Remaining: " + (combatTime).ToString();
@@ -81,6 +86,20 @@ namespace DM_Tools.Game_Master
             });
         }
 
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            shown = true;
+            if (!ticking && camp.getTimerCombat() > 0)
+                startTimer();
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            shown = false;
+        }
+
         public static int getTimeLeft(string sloganTime)
         {
             return (int)DateTime.ParseExact(sloganTime, "HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture).Subtract(DateTime.Now).TotalMilliseconds;
@@ -90,17 +109,17 @@ namespace DM_Tools.Game_Master
         {
 
 
+            Random roll2 = new Random();
             for (int i = 0; i < combatList.Count; i++)
             {
                 int inName = 0;
                 if (camp.getAutoRoll()) 
                 {
-                    Random roll2 = new Random();
                     inName = roll2.Next(1, 22);
                 }
                 else 
                 {
-                    inName = Convert.ToInt32(await DisplayPromptAsync(combatList[i].Race + " " + combatList[i].name, "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
+                    int.TryParse(await DisplayPromptAsync(combatList[i].Race + " " + combatList[i].name, "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""), out inName);
                 }
 
                 if (inName != 0)
@@ -142,16 +161,16 @@ namespace DM_Tools.Game_Master
                 newName = await DisplayPromptAsync("Player/Monster Name", "What's their name?");
 
                 int newAC = 5;
-                newAC = Convert.ToInt32(await DisplayPromptAsync("AC ", "What is their Armor Class?", "Ok", "Cancel", "0", 2, Keyboard.Numeric));
+                int.TryParse(await DisplayPromptAsync("AC ", "What is their Armor Class?", "Ok", "Cancel", "0", 2, Keyboard.Numeric), out newAC);
                 int newInit = 0;
-                newInit = Convert.ToInt32(await DisplayPromptAsync("Initiative ", "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
+                int.TryParse(await DisplayPromptAsync("Initiative ", "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""), out newInit);
 
 
 
                 int newHP = 5;
                 int newMaxHp = 5;
-                newHP = Convert.ToInt32(await DisplayPromptAsync("Health ", "What is their health?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
-                newMaxHp= Convert.ToInt32(await DisplayPromptAsync("Max Health ", "What is their max health?", "Ok", "Cancel", "0", 5, Keyboard.Numeric));
+                int.TryParse(await DisplayPromptAsync("Health ", "What is their health?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""), out newHP);
+                int.TryParse(await DisplayPromptAsync("Max Health ", "What is their max health?", "Ok", "Cancel", "0", 5, Keyboard.Numeric), out newMaxHp);
 
                 Person tempPerson = new Person();
                 tempPerson.name = newName;
@@ -187,7 +206,7 @@ namespace DM_Tools.Game_Master
             {
                 int inName = 0;
                 
-                inName = Convert.ToInt32(await DisplayPromptAsync(camp.getPlayerList()[i].name, "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
+                int.TryParse(await DisplayPromptAsync(camp.getPlayerList()[i].name, "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""), out inName);
 
                 if (inName != 0)
                 {
@@ -254,16 +273,16 @@ namespace DM_Tools.Game_Master
                 newName = await DisplayPromptAsync("Player/Monster Name", "What's their name?");
 
                 int newAC = 5;
-                newAC = Convert.ToInt32(await DisplayPromptAsync("AC ", "What is their Armor Class?", "Ok", "Cancel", "0", 2, Keyboard.Numeric));
+                int.TryParse(await DisplayPromptAsync("AC ", "What is their Armor Class?", "Ok", "Cancel", "0", 2, Keyboard.Numeric), out newAC);
                 int newInit = 0;
-                newInit = Convert.ToInt32(await DisplayPromptAsync("Initiative ", "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
+                int.TryParse(await DisplayPromptAsync("Initiative ", "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""), out newInit);
 
 
 
                 int newHP = 5;
                 int newMaxHp = 5;
-                newHP = Convert.ToInt32(await DisplayPromptAsync("Health ", "What is their health?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
-                newMaxHp = Convert.ToInt32(await DisplayPromptAsync("Max Health ", "What is their max health?", "Ok", "Cancel", "0", 5, Keyboard.Numeric));
+                int.TryParse(await DisplayPromptAsync("Health ", "What is their health?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""), out newHP);
+                int.TryParse(await DisplayPromptAsync("Max Health ", "What is their max health?", "Ok", "Cancel", "0", 5, Keyboard.Numeric), out newMaxHp);
 
                 Person tempPerson = new Person();
                 tempPerson.name = newName;

@@ -23,7 +23,7 @@ namespace DM_Tools
                 try
                 {
                     var path = Path.Combine(FileSystem.AppDataDirectory, item);
-                    var formatter = new BinaryFormatter();
+                    var formatter = new BinaryFormatter { Binder = new SaveFileBinder() };
 
                     using (var stream = new FileStream(path, FileMode.Open))
                     {

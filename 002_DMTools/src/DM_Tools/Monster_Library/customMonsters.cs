@@ -22,8 +22,8 @@ namespace DM_Tools.Monster_Library
                 foreach (string filename in results)
                 {
                     string path = Path.Combine(FileSystem.AppDataDirectory, filename);
-                    BinaryFormatter formatter = new BinaryFormatter();
-                    FileStream fs = new FileStream(path, FileMode.Open);
+                    BinaryFormatter formatter = new BinaryFormatter { Binder = new Game_Master_Tools.SaveFileBinder() };
+                    using FileStream fs = new FileStream(path, FileMode.Open);
                     Person openPerson = formatter.Deserialize(fs) as Person;
                     customMonsterList.Add(openPerson);
                     fs.Close();

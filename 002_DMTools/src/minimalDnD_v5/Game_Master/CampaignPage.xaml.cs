@@ -402,8 +402,8 @@ namespace DM_Tools.Game_Master
                     {
                         var filePath = Path.Combine(FileSystem.AppDataDirectory, filename);
                         BinaryFormatter formatter =
-                          new BinaryFormatter();
-                        FileStream stream =
+                          new BinaryFormatter { Binder = new DM_Tools.Game_Master_Tools.SaveFileBinder() };
+                        using FileStream stream =
                             new FileStream(filePath, FileMode.Open);
 
                         campaignLoad =

@@ -69,12 +69,12 @@ namespace DM_Tools
 
                 FileData fileData = await CrossFilePicker.Current.PickFile();
 
-                var bf = new BinaryFormatter();
+                var bf = new BinaryFormatter { Binder = new SaveFileBinder() };
 
 
                 if (fileData != null)
                 {
-                    Stream stream = fileData.GetStream();
+                    using Stream stream = fileData.GetStream();
                     Campaign testSession = bf.Deserialize(stream) as Campaign;
                     testSession.saveCampaign();
                     gameList.Add(testSession);

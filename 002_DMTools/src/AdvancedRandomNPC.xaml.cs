@@ -322,7 +322,7 @@ namespace DM_Tools.Creation
                 String storein = "";
                 foreach (NPC_and_Merchant.Node everything in newNPC.getStoreInventory())
                 {
-                    justinventory += "&#10; ";
+                    storein += "\n";
                     storein = storein + "[Total: " + everything.AccesInStock() + " ";
                     storein = storein + everything.AccessName() + " ";
                     storein = storein + everything.AccessValue() + "] ";

@@ -155,7 +155,9 @@ namespace DM_Tools.Tests
         public void QuestsAreAddedCompletedSearchedAndDeleted()
         {
             NewGame();
-            Run("tab Chapters\ntap New Chapter\nrow 1\ntab Quests\ntap New Quest\ntype Quest Name Rescue\ntype Quest Experience... 100");
+            Run("tab Chapters\ntap New Chapter\nrow 1\ntab Quests\ntap New Quest\ntype Quest Name Rescue");
+            Assert.DoesNotContain("[Make Quest]", Run("type Quest Experience... ten"));
+            Run("type Quest Experience... 100");
             Assert.Contains("1. Rescue: Incomplete", Run("tap Make Quest"));
             Assert.Contains("1. Rescue: Complete", Run("row 1\ntap Complete Quest\nback", "No"));
             Assert.True(Saved().getQuests().Single().getStatus());

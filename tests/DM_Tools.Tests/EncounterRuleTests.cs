@@ -19,6 +19,20 @@ namespace DM_Tools.Tests
         }
 
         [Fact]
+        public void TheLastMonsterOfAnEnvironmentIsDrawnToo()
+        {
+            Start();
+            Run("tap Creation Tools\ntap Encounter Generator\ntap Random Generator\npick environment Desert\npick encounterDifficulty Deadly\npick partySize 4\npick partyLevel 10");
+            var seen = false;
+            for (var i = 0; i < 20 && !seen; i++)
+            {
+                seen = Run("tap Generate Ecounter").Contains(". Gnoll 1: ");
+                Run("back");
+            }
+            Assert.True(seen);
+        }
+
+        [Fact]
         public void HealthStaysBetweenZeroAndItsMaximum()
         {
             var wolf = new Person("Wolf", 13, 11);

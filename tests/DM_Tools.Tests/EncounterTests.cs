@@ -56,6 +56,9 @@ namespace DM_Tools.Tests
             page = Run("row EncounterListView 3", "Yes");
             Assert.Contains("Current Difficulty\nEasy", page);
             Assert.DoesNotContain("3. Allosaurus", page);
+            page = Run("pick category Dragon\ntap Add Monster");
+            Assert.DoesNotContain("\n3. ", page);
+            Assert.DoesNotContain("-- Error --", Output.ToString());
         }
 
         [Fact]
@@ -81,12 +84,15 @@ namespace DM_Tools.Tests
         {
             OpenCombatTab();
             Run("tap New Encounter\ntap Random Generator\ntype encName Ambush\npick environment Forest\npick encounterDifficulty Medium\npick partySize 4\npick partyLevel 5\ntap Generate Ecounter");
-            Assert.Contains("1. Ambush\n[New Encounter]", Run("tap Add Encounter"));
+            Assert.Contains("1. Ambush\n[New Encounter]", Run("tap Add Monsters\nback\ntap Add Encounter"));
             var page = Run("tap New Encounter\ntap Encounter Creator\ntype encName Lair\npick partySize 4\npick partyLevel 3\npick category Beast\npick monsterList Wolf\ntap Add Monster\ntap Add to Game");
             Assert.Contains("1. Ambush\n2. Lair\n", page);
             Assert.Equal(new[] { "Ambush", "Lair" }, Saved().getEncounters().Select(e => e.Name));
 
             Assert.StartsWith("== Encounter ==\n1. Wolf 1 : 13 AC", Run("type Search Encounters... lai\nrow 1"));
+            Run("tap Add Monsters\npick category Beast\npick monsterList Ape\ntap Add Monster\nback\nback");
+            Assert.DoesNotContain("Ape", Run("tab Players\ntap New Player\ntab Combat\nrow 2", "Bob"));
+            Assert.Single(Saved().getEncounters()[1].monsterList);
             Run("tap Add Monsters\npick category Beast\npick monsterList Wolf\ntap Add Monster\ntap Save\nback", "Ok");
             Assert.Equal(2, Saved().getEncounters()[1].monsterList.Count);
 

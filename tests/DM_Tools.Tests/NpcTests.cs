@@ -89,8 +89,8 @@ namespace DM_Tools.Tests
         public void EachGeneratorAddsItsNpcToTheTown()
         {
             OpenTown();
-            Run("tap AddDark.png\ntap Full Random\ntap Add to Town");
-            Run("tap AddDark.png\ntap Advanced Random\ntype NPC Name... Zed\ntap Generate NPC\ntap Add to Town");
+            Run("tap AddDark.png\ntap Full Random\ntap Re-Run\ntap Add to Town");
+            Run("tap AddDark.png\ntap Advanced Random\ntype NPC Name... Zed\ntap Generate NPC\ntap Re-Run\ntap Add to Town");
             var town = Run("tap AddDark.png\ntap Advanced Creation\ntype NPCName Yara\ntype Age 30\npick Gender Female\npick Race Human\n" +
                 "pick Class Guard\npick Alignment Neutral\ntype Strength 10\ntype Dexterity 11\ntype Constitution 12\ntype Intelligence 13\n" +
                 "type Wisdom 14\ntype Charisma 15\ntype Personality Calm\ntap Create NPC\ntap Add to Town");

@@ -36,6 +36,7 @@ namespace DM_Tools.Tests
             var town = Run("tap Creation Tools\ntap Town Generator\n" + TinyTown + "toggle Human\npick HumanPercent 60\ntoggle Elf\npick ElfPercent 40\ntap Generate Town");
             Assert.Matches(@"== Town ==\ntabs: \[Citizens\] \| Shops\nHommlet\nPopulation: \d+\nHumans: \d+ Elves: \d+ \nMerchant's in Town: \d+", town);
             Assert.StartsWith("Hommlet\n", Clipboard);
+            Assert.Equal(Regex.Matches(town, @"\n\d+\. ").Count, Regex.Matches(Clipboard, @"\nAge: \d+\nAlignment: ").Count);
             Xamarin.Essentials.Clipboard.SetTextAsync("");
             Run("tap Copy to Clipboard");
             Assert.StartsWith("Hommlet\n", Clipboard);
@@ -56,6 +57,9 @@ namespace DM_Tools.Tests
                 Assert.NotEmpty(races);
                 Assert.All(races, r => Assert.Contains(r, Races));
                 Run("back");
+                // four shares are drawn afresh for each town, three of them used: one is left over
+                var form = Xamarin.Forms.Application.Current.MainPage.Navigation.NavigationStack.Last();
+                Assert.Single((System.Collections.Generic.List<int>)form.GetType().GetField("percents", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form));
             }
         }
 

@@ -509,7 +509,7 @@ namespace NPC_Generator
             }
             if (RaceIN == "Half-Elf")
             {
-                int Bill = new Random().Next(0, 2);
+                int Bill = rnd.Next(0, 2);
                 if (Bill == 0)
                 {
                     return RandomFirstName("Human", GenderIN);

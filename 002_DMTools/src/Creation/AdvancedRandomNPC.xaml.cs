@@ -241,7 +241,7 @@ namespace DM_Tools.Creation
                 string tempOut3 = "";
                 foreach (Node item in newNPC.getStoreInventory())
                 {
-                    tempOut2 += "&#10; ";
+                    tempOut3 += "\n";
                     tempOut3 += "[" + "Total: " + item.AccesInStock() + " ";
                     tempOut3 = tempOut3 + item.AccessName() + " ";
                     tempOut3 = tempOut3 + item.AccessValue() + "] ";
@@ -303,7 +303,10 @@ namespace DM_Tools.Creation
 
         private async void ReRunClicked2(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new AdvancedRandomNPC(RaceINA, ClassINA, NameINA));
+            if (newTown == null)
+                await Navigation.PushAsync(new AdvancedRandomNPC(RaceINA, ClassINA, NameINA));
+            else
+                await Navigation.PushAsync(new AdvancedRandomNPC(RaceINA, ClassINA, NameINA, newTown, newCamp, townListView));
             Navigation.RemovePage(Navigation.NavigationStack[Navigation.NavigationStack.Count - 2]);
         }
 

@@ -367,7 +367,7 @@ namespace DM_Tools.Creation
 				//----
 				foreach (Node i in newNPC.getStoreInventory())
 				{
-					inv += "&#10; ";
+					store_inv += "\n";
 					store_inv += "[Total: " + i.AccesInStock() + " ";
 					store_inv += i.AccessName() + " ";
 					store_inv += i.AccessValue() + "] ";
@@ -804,7 +804,7 @@ namespace DM_Tools.Creation
 				//----
 				foreach (Node i in newNPC.getStoreInventory())
 				{
-					inv += "&#10; ";
+					store_inv += "\n";
 					store_inv += "[Total: " + i.AccesInStock() + " ";
 					store_inv += i.AccessName() + " ";
 					store_inv += i.AccessValue() + "] ";
@@ -1067,7 +1067,10 @@ namespace DM_Tools.Creation
 		//------------------------
 		async void ReRunClicked(object sender, EventArgs e)
 		{
-			await Navigation.PushAsync(new RandomNPC());
+			if (newTown == null)
+				await Navigation.PushAsync(new RandomNPC());
+			else
+				await Navigation.PushAsync(new RandomNPC(newTown, newCamp, townListView));
 			Navigation.RemovePage(Navigation.NavigationStack[Navigation.NavigationStack.Count - 2]);
 		}
 

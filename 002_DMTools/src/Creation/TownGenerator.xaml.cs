@@ -359,6 +359,13 @@ namespace DM_Tools.Creation
 
             foreach (var item in newTown.getCitzens())
             {
+                CompleteTown.Append("*-------------------------------------------*\n");
+                CompleteTown.Append(item.getFirstName() + item.getLastName() + " (" + item.getClass() + ")\n");
+                CompleteTown.Append(item.getGender() + " (" + item.getRace() + ")\n");
+                CompleteTown.Append("Age: " + item.getAge().ToString() + "\n");
+                CompleteTown.Append("Alignment: " + item.getAlignment() + "\n");
+                CompleteTown.Append("Personality: " + item.getPersonality() + "\n");
+
                 List<int> statsIN = item.getStats();
                 int StatsCounter = 0;
 
@@ -933,7 +940,7 @@ namespace DM_Tools.Creation
             }
         }
 
-        private void CopyClicked(object sender, EventArgs e)
+        private async void CopyClicked(object sender, EventArgs e)
         {
             StringBuilder CompleteTown = new StringBuilder();
 
@@ -1023,7 +1030,7 @@ namespace DM_Tools.Creation
                     store = "";
                 }
 
-                Clipboard.SetTextAsync(CompleteTown.ToString()); //town generated and coppied
+                await Clipboard.SetTextAsync(CompleteTown.ToString()); //town generated and coppied
             }
             catch
             {

@@ -30,7 +30,7 @@ namespace DM_Tools.Game_Master {
 			if (QuestType.SelectedItem != null)
 				type = QuestType.SelectedItem.ToString();
 
-			if (name == null || name.Trim() == "" || type.Trim() == "" || xp.Trim() == "") {
+			if (name == null || name.Trim() == "" || type.Trim() == "" || !int.TryParse(xp, out _)) {
 				createQuest.IsVisible = false;
 				return;
 			}
@@ -41,7 +41,7 @@ namespace DM_Tools.Game_Master {
 			name = QuestName.Text;
 			xp = Experience.Text;
 
-			if (name == null || name.Trim() == "" || type.Trim() == "" || xp.Trim() == "") {
+			if (name == null || name.Trim() == "" || type.Trim() == "" || !int.TryParse(xp, out _)) {
 				createQuest.IsVisible = false;
 				return;
 			}
@@ -52,7 +52,7 @@ namespace DM_Tools.Game_Master {
 			name = QuestName.Text;
 			xp = Experience.Text;
 
-			if(name == null || name.Trim() == "" || type.Trim() == "" || xp.Trim() == "") {
+			if(name == null || name.Trim() == "" || type.Trim() == "" || !int.TryParse(xp, out _)) {
 				createQuest.IsVisible = false;
 				return;
 			}

@@ -81,7 +81,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Artic
                 if(env == "Arctic")
                 {
-                    Person newMon = Monsters.Artic[rand.Next(0, Monster_Library.Monsters.Artic.Length-1)];
+                    Person newMon = Monsters.Artic[rand.Next(0, Monster_Library.Monsters.Artic.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
 
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
@@ -103,7 +103,7 @@ namespace DM_Tools.MonsterGenerator
                 else if (env == "Coastal")
                 {
 
-                    Person newMon = Monsters.Coastal[rand.Next(0, Monster_Library.Monsters.Coastal.Length - 1)];
+                    Person newMon = Monsters.Coastal[rand.Next(0, Monster_Library.Monsters.Coastal.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
 
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
@@ -124,7 +124,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Desert
                 else if (env == "Desert")
                 {
-                    Person newMon = Monsters.Desert[rand.Next(0, Monster_Library.Monsters.Desert.Length - 1)];
+                    Person newMon = Monsters.Desert[rand.Next(0, Monster_Library.Monsters.Desert.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
 
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
@@ -146,7 +146,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Forest
                 else if (env == "Forest")
                 {
-                    Person newMon = Monsters.Forest[rand.Next(0, Monster_Library.Monsters.Forest.Length - 1)];
+                    Person newMon = Monsters.Forest[rand.Next(0, Monster_Library.Monsters.Forest.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
 
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
@@ -168,7 +168,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Hill
                 else if (env == "Hill")
                 {
-                    Person newMon = Monsters.Hill[rand.Next(0, Monster_Library.Monsters.Hill.Length - 1)];
+                    Person newMon = Monsters.Hill[rand.Next(0, Monster_Library.Monsters.Hill.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
                     {
@@ -189,7 +189,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Mountain
                 else if (env == "Mountain")
                 {
-                    Person newMon = Monsters.Mountain[rand.Next(0, Monster_Library.Monsters.Mountain.Length - 1)];
+                    Person newMon = Monsters.Mountain[rand.Next(0, Monster_Library.Monsters.Mountain.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
                     {
@@ -209,7 +209,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Swamp
                 else if (env == "Swamp")
                 {
-                    Person newMon = Monsters.Swamp[rand.Next(0, Monster_Library.Monsters.Swamp.Length - 1)];
+                    Person newMon = Monsters.Swamp[rand.Next(0, Monster_Library.Monsters.Swamp.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
                     {
@@ -229,7 +229,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Underdark
                 else if (env == "Underdark")
                 {
-                    Person newMon = Monsters.UnderDark[rand.Next(0, Monster_Library.Monsters.UnderDark.Length - 1)];
+                    Person newMon = Monsters.UnderDark[rand.Next(0, Monster_Library.Monsters.UnderDark.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
                     {
@@ -250,7 +250,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Underwater
                 else if (env == "Underwater")
                 {
-                    Person newMon = Monsters.Underwater[rand.Next(0, Monster_Library.Monsters.Underwater.Length - 1)];
+                    Person newMon = Monsters.Underwater[rand.Next(0, Monster_Library.Monsters.Underwater.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
                     {
@@ -270,7 +270,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Hellish
                 else if (env == "Hellish")
                 {
-                    Person newMon = Monsters.Hellish[rand.Next(0, Monster_Library.Monsters.Hellish.Length - 1)];
+                    Person newMon = Monsters.Hellish[rand.Next(0, Monster_Library.Monsters.Hellish.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
                     {
@@ -351,7 +351,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Artic
                 if (env == "Arctic")
                 {
-                    Person newMon = Monsters.Artic[rand.Next(0, Monster_Library.Monsters.Artic.Length - 1)];
+                    Person newMon = Monsters.Artic[rand.Next(0, Monster_Library.Monsters.Artic.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
 
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
@@ -373,7 +373,7 @@ namespace DM_Tools.MonsterGenerator
                 else if (env == "Coastal")
                 {
 
-                    Person newMon = Monsters.Coastal[rand.Next(0, Monster_Library.Monsters.Coastal.Length - 1)];
+                    Person newMon = Monsters.Coastal[rand.Next(0, Monster_Library.Monsters.Coastal.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
 
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
@@ -394,7 +394,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Desert
                 else if (env == "Desert")
                 {
-                    Person newMon = Monsters.Desert[rand.Next(0, Monster_Library.Monsters.Desert.Length - 1)];
+                    Person newMon = Monsters.Desert[rand.Next(0, Monster_Library.Monsters.Desert.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
 
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
@@ -416,7 +416,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Forest
                 else if (env == "Forest")
                 {
-                    Person newMon = Monsters.Forest[rand.Next(0, Monster_Library.Monsters.Forest.Length - 1)];
+                    Person newMon = Monsters.Forest[rand.Next(0, Monster_Library.Monsters.Forest.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
 
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
@@ -438,7 +438,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Hill
                 else if (env == "Hill")
                 {
-                    Person newMon = Monsters.Hill[rand.Next(0, Monster_Library.Monsters.Hill.Length - 1)];
+                    Person newMon = Monsters.Hill[rand.Next(0, Monster_Library.Monsters.Hill.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
                     {
@@ -459,7 +459,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Mountain
                 else if (env == "Mountain")
                 {
-                    Person newMon = Monsters.Mountain[rand.Next(0, Monster_Library.Monsters.Mountain.Length - 1)];
+                    Person newMon = Monsters.Mountain[rand.Next(0, Monster_Library.Monsters.Mountain.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
                     {
@@ -479,7 +479,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Swamp
                 else if (env == "Swamp")
                 {
-                    Person newMon = Monsters.Swamp[rand.Next(0, Monster_Library.Monsters.Swamp.Length - 1)];
+                    Person newMon = Monsters.Swamp[rand.Next(0, Monster_Library.Monsters.Swamp.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
                     {
@@ -499,7 +499,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Underdark
                 else if (env == "Underdark")
                 {
-                    Person newMon = Monsters.UnderDark[rand.Next(0, Monster_Library.Monsters.UnderDark.Length - 1)];
+                    Person newMon = Monsters.UnderDark[rand.Next(0, Monster_Library.Monsters.UnderDark.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
                     {
@@ -520,7 +520,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Underwater
                 else if (env == "Underwater")
                 {
-                    Person newMon = Monsters.Underwater[rand.Next(0, Monster_Library.Monsters.Underwater.Length - 1)];
+                    Person newMon = Monsters.Underwater[rand.Next(0, Monster_Library.Monsters.Underwater.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
                     {
@@ -540,7 +540,7 @@ namespace DM_Tools.MonsterGenerator
                 #region Hellish
                 else if (env == "Hellish")
                 {
-                    Person newMon = Monsters.Hellish[rand.Next(0, Monster_Library.Monsters.Hellish.Length - 1)];
+                    Person newMon = Monsters.Hellish[rand.Next(0, Monster_Library.Monsters.Hellish.Length)];
                     int instances = rand.Next(1, monster_count_max - monsterCount);
                     if (((newMon.getCR() * instances) + total_monster_xp < encounter_threshold + 3) && !monsterTypes.Contains(newMon.getRace()))
                     {
@@ -577,7 +577,8 @@ namespace DM_Tools.MonsterGenerator
                 DM_Tools.Game_Master_Tools.Encounter newEncounter = new DM_Tools.Game_Master_Tools.Encounter();
                 newEncounter.monsterList = currentMonsters;
                 newEncounter.Name = NameIN;
-                camp.addEncounter(newEncounter);
+                if (encounter == null)      //Add Monsters has already put it in the campaign
+                    camp.addEncounter(newEncounter);
                 camp.saveCampaign();
 
 

@@ -112,6 +112,7 @@ namespace NPC_Generator {
             Health = HPIN;
             HP = HPIN;
             ChallengeRating = ChallengeIN;
+            StoreWealth = new GoldNode();
         }
 
 
@@ -234,7 +235,7 @@ namespace NPC_Generator {
             ArmorClass = acIN;
         }
         public void setInt () {
-            Iniative = (Stats[2] - 10) / 2;
+            Iniative = (int)Math.Floor((Stats[2] - 10) / 2.0);
         }
 
         // GETS!

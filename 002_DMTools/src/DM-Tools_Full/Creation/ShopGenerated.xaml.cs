@@ -532,7 +532,7 @@ namespace DM_Tools.Creation
             Navigation.RemovePage(Navigation.NavigationStack[Navigation.NavigationStack.Count - 2]);
         }
 
-        private void CopyClicked(System.Object sender, System.EventArgs e)
+        private async void CopyClicked(System.Object sender, System.EventArgs e)
         {
 
             StringBuilder sb = new StringBuilder();
@@ -611,7 +611,7 @@ namespace DM_Tools.Creation
             sb.Append("*-------------------------------------------*\n\n");
             try
             {
-                Clipboard.SetTextAsync(sb.ToString());
+                await Clipboard.SetTextAsync(sb.ToString());
             }
             catch { sb.Clear(); DisplayActionSheet("Failed to Copy Text", "Cancel", null); }
         }

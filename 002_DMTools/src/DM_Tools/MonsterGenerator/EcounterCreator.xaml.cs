@@ -51,7 +51,7 @@ namespace DM_Tools.MonsterGenerator
                     encountersIN.monsterList[i].MaxHP.ToString() + " HP";
                 currentForce += encountersIN.monsterList[i].getCR();
             }
-            currentMonsters = encounter.monsterList;
+            currentMonsters = new List<Person>(encounter.monsterList);     //a copy: Save puts it in the encounter
             EncounterListView.ItemsSource = null;
             EncounterListView.ItemsSource = currentMonsters;
         }
@@ -142,7 +142,8 @@ namespace DM_Tools.MonsterGenerator
                 currentMonster = new Person(((Person)monsterList.SelectedItem).getRace(),
                         ((Person)monsterList.SelectedItem).getAC(), ((Person)monsterList.SelectedItem).HP, ((Person)monsterList.SelectedItem).getCR());
             }
-            
+            else
+                currentMonster = null;
         }
         private async void addMonster_Clicked(object sender, EventArgs e)
         {
@@ -150,7 +151,7 @@ namespace DM_Tools.MonsterGenerator
             {
                 if (currentMonster != null)
                 {
-                    var test = currentMonsters.Where(i => i.Race.ToLower().Contains(currentMonster.Race.ToLower())).ToList();
+                    var test = currentMonsters.Where(i => i.Race.ToLower().TrimEnd("0123456789 ".ToCharArray()) == currentMonster.Race.ToLower()).ToList();
                     currentMonster.Race = currentMonster.Race + " " + (test.Count() + 1).ToString();
                     currentMonster.combatInfo = currentMonster.getRace() + " " + currentMonster.name + ": " + currentMonster.getAC().ToString() + " AC, " + currentMonster.MaxHP.ToString() + " HP";
                     currentMonsters.Add(currentMonster);
@@ -232,8 +233,8 @@ namespace DM_Tools.MonsterGenerator
             {
                 encounter.monsterList = currentMonsters;
                 Navigation.RemovePage(Navigation.NavigationStack[Navigation.NavigationStack.Count - 2]);
-                await DisplayAlert("Saved!", "Encounter Changes Saved", "Ok");
                 camp.saveCampaign();
+                await DisplayAlert("Saved!", "Encounter Changes Saved", "Ok");
             }
             catch
             {

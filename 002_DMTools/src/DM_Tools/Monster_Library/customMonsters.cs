@@ -54,7 +54,7 @@ namespace DM_Tools.Monster_Library
                 personIN.name = "";
             }
 
-            String remName = personIN.name + personIN.Race +  ".person";
+            String remName = personIN.name + personIN.Race +  ".player";
             string path = Path.Combine(FileSystem.AppDataDirectory, remName);
             try {
                 Console.WriteLine(FileSystem.AppDataDirectory);

@@ -509,18 +509,18 @@ namespace NPC_Generator
 
         public void createMerchantShops(Town townIN)
         {
+            Random rnd = new Random();
             foreach(Person node in townIN.getCitzens())
             {
-                Random rnd = new Random();
 
                 if(node.getClass() == "Merchant")
                 {
-                    DM_Tools.Towngenerator.Shop temp = new DM_Tools.Towngenerator.Shop(tavernNames[rnd.Next(0, tavernNames.Count - 1)], node);
+                    DM_Tools.Towngenerator.Shop temp = new DM_Tools.Towngenerator.Shop(tavernNames[rnd.Next(0, tavernNames.Count)], node);
                     int tempInt = rnd.Next(4, food.Count - 1);
                     int count = 0;
                     while (count < tempInt)
                     {
-                        NPC_and_Merchant.Node foodStock = food[rnd.Next(0, food.Count - 1)];
+                        NPC_and_Merchant.Node foodStock = food[rnd.Next(0, food.Count)];
 
                         if(temp.foodItems.Contains(foodStock) == false)
                         {
@@ -536,14 +536,14 @@ namespace NPC_Generator
                 {
                     var shopName = node.getFirstName();
                     shopName = shopName.Trim();
-                    shopName = shopName + blackSmithNames[rnd.Next(0, blackSmithNames.Count - 1)];
+                    shopName = shopName + blackSmithNames[rnd.Next(0, blackSmithNames.Count)];
 
                     townIN.addMerchantShop(node, shopName);
 
                 }
                 else if(node.getClass() == "Criminal")
                 {
-                    var shopName = criminalNames[rnd.Next(0, criminalNames.Count - 1)];
+                    var shopName = criminalNames[rnd.Next(0, criminalNames.Count)];
                     shopName += node.getFirstName();
 
                     townIN.addMerchantShop(node, shopName);

@@ -237,14 +237,20 @@ namespace DM_Tools.Game_Master_Tools
 		}
         public List<Note> getNotes()
         {
+            if (this.notes == null)
+                this.notes = new List<Note>();
             return this.notes;
         }
         public void addNote(Note noteIN)
         {
+            if (this.notes == null)
+                this.notes = new List<Note>();
             this.notes.Add(noteIN);
         }
         public void removeNote(Note noteIN)
         {
+            if (this.notes == null)
+                this.notes = new List<Note>();
             this.notes.Remove(noteIN);
         }
 

@@ -414,7 +414,14 @@ namespace DM_Tools.Creation
 
             Age3.Text = Age3.Text + newNPC.getAge();
 
-
+            //the passed wealth reads as Person.getWealth() writes it: "Copper 1 Silver 2 Electrum 3 Gold 4 Platinum 5"
+            string[] coins = wealthIN.Split(' ');
+            newNPC.changeGoldNode(new GoldNode());
+            newNPC.getWealthNode().changeCopper(Convert.ToInt32(coins[1]));
+            newNPC.getWealthNode().changeSilver(Convert.ToInt32(coins[3]));
+            newNPC.getWealthNode().changeElectrum(Convert.ToInt32(coins[5]));
+            newNPC.getWealthNode().changeGold(Convert.ToInt32(coins[7]));
+            newNPC.getWealthNode().changePlatinum(Convert.ToInt32(coins[9]));
 
             Strength3.Text = (Strength3.Text) + Convert.ToString(StatsSt[0]);
             Dexterity3.Text = (Dexterity3.Text) + Convert.ToString(StatsSt[1]);

@@ -162,6 +162,7 @@ namespace DM_Tools
                 {
                     human = 75;
                 }
+                percents.Clear();
                 percents.Add(human);
                 if(human == 45)
                 {

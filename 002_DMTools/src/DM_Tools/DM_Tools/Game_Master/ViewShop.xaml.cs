@@ -106,6 +106,8 @@ namespace DM_Tools.Game_Master
                 if (i == "Custom")
                 {
                     string newName = await DisplayPromptAsync("Food Name", "What is its name?", "OK", "Cancel", null, 15, null, "");
+                    if (newName == null)
+                        return;
                     string newCost = await DisplayPromptAsync("Item Cost", "What is its cost? Put gp for gold or sp for silver and so on", "OK", "Cancel", null, 8);
                     int newWeight = Convert.ToInt32(await DisplayPromptAsync("Item Weight", "What is its weight in lbs? If less than 1 please enter 0", "OK", "Cancel", null, 2, Keyboard.Numeric));
 
@@ -185,6 +187,8 @@ namespace DM_Tools.Game_Master
                     if (i == "Custom")
                     {
                         newName = await DisplayPromptAsync("Food Name", "What is its name?", "OK", "Cancel", null, 15, null, "");
+                        if (newName == null)
+                            return;
                         newCost = await DisplayPromptAsync("Item Cost", "What is its cost? Put gp for gold or sp for silver and so on", "OK", "Cancel", null, 8);
                         int newWeight = Convert.ToInt32(await DisplayPromptAsync("Item Weight", "What is its weight in lbs? If less than 1 please enter 0", "OK", "Cancel", null, 2, Keyboard.Numeric));
 
@@ -234,6 +238,8 @@ namespace DM_Tools.Game_Master
                     if (i == "Custom")
                     {
                         newName = await DisplayPromptAsync("Food Name", "What is its name?", "OK", "Cancel", null, 15, null, "");
+                        if (newName == null)
+                            return;
                         newCost = await DisplayPromptAsync("Item Cost", "What is its cost? Put gp for gold or sp for silver and so on", "OK", "Cancel", null, 8);
                         int newWeight = Convert.ToInt32(await DisplayPromptAsync("Item Weight", "What is its weight in lbs? If less than 1 please enter 0", "OK", "Cancel", null, 2, Keyboard.Numeric));
 
@@ -283,6 +289,8 @@ namespace DM_Tools.Game_Master
                     if (i == "Custom")
                     {
                         newName = await DisplayPromptAsync("Food Name", "What is its name?", "OK", "Cancel", null, 15, null, "");
+                        if (newName == null)
+                            return;
                         newCost = await DisplayPromptAsync("Item Cost", "What is its cost? Put gp for gold or sp for silver and so on", "OK", "Cancel", null, 8);
                         int newWeight = Convert.ToInt32(await DisplayPromptAsync("Item Weight", "What is its weight in lbs? If less than 1 please enter 0", "OK", "Cancel", null, 2, Keyboard.Numeric));
 
@@ -332,6 +340,8 @@ namespace DM_Tools.Game_Master
                     if (i == "Custom")
                     {
                         newName = await DisplayPromptAsync("Food Name", "What is its name?", "OK", "Cancel", null, 15, null, "");
+                        if (newName == null)
+                            return;
                         newCost = await DisplayPromptAsync("Item Cost", "What is its cost? Put gp for gold or sp for silver and so on", "OK", "Cancel", null, 8);
                         int newWeight = Convert.ToInt32(await DisplayPromptAsync("Item Weight", "What is its weight in lbs? If less than 1 please enter 0", "OK", "Cancel", null, 2, Keyboard.Numeric));
 
@@ -381,6 +391,8 @@ namespace DM_Tools.Game_Master
                     if (i == "Custom")
                     {
                         newName = await DisplayPromptAsync("Food Name", "What is its name?", "OK", "Cancel", null, 15, null, "");
+                        if (newName == null)
+                            return;
                         newCost = await DisplayPromptAsync("Item Cost", "What is its cost? Put gp for gold or sp for silver and so on", "OK", "Cancel", null, 8);
                         int newWeight = Convert.ToInt32(await DisplayPromptAsync("Item Weight", "What is its weight in lbs? If less than 1 please enter 0", "OK", "Cancel", null, 2, Keyboard.Numeric));
 

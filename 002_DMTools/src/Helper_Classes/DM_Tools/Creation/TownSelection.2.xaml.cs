@@ -541,6 +541,8 @@ namespace DM_Tools
             //static goods lists
             List<Item> mundaneGoodsList = App.mundaneGoodsList;
             List<Item> magicGoodsList = App.magicGoodsList;
+            mundaneGoodsList.Clear();
+            magicGoodsList.Clear();
 
             //dynamic goods list
             List<Item> townMundaneList = new List<Item> { };
@@ -614,6 +616,7 @@ namespace DM_Tools
             cmd.CommandText = @"SELECT ID, Name, Cost, Weight, RarityID, ContentID FROM MagicItems WHERE NOT ContentID IN (Select value FROM json_each(?)) AND NOT RarityID IN (Select value FROM json_each(?)) AND ID in (Select value FROM json_each(?))";
             cmd.Parameters.Add(new Microsoft.Data.Sqlite.SqliteParameter() { Value = App.banned_material_list });
             cmd.Parameters.Add(new Microsoft.Data.Sqlite.SqliteParameter() { Value = "[6,7,11]" });
+            cmd.Parameters.Add(new Microsoft.Data.Sqlite.SqliteParameter() { Value = town_magic_list });
 
             using (cmd)
             {
@@ -635,8 +638,10 @@ namespace DM_Tools
 
 
             //MundaneItems
+            cmd.Parameters.Clear();
             cmd.CommandText = @"SELECT ID, Name, Cost, Weight FROM MundaneItems WHERE NOT ContentID IN (Select value FROM json_each(?)) AND ID in (Select value FROM json_each(?))";
             cmd.Parameters.Add(new Microsoft.Data.Sqlite.SqliteParameter() { Value = banned_material_list });
+            cmd.Parameters.Add(new Microsoft.Data.Sqlite.SqliteParameter() { Value = town_mundane_list });
 
             using (cmd)
             {
@@ -658,9 +663,10 @@ namespace DM_Tools
 
 
             //Mundane General Goods
-            var r = new Random(number);
+            var r = new Random();
 
             number = r.Next(0, city_mundane.Count);
+            cmd.Parameters.Clear();
 
             cmd.CommandText = "SELECT value FROM json_each(?) where key = ?";
             cmd.Parameters.Add(new Microsoft.Data.Sqlite.SqliteParameter() { Value = town_mundane_list, DbType = System.Data.DbType.String });
@@ -846,7 +852,7 @@ namespace DM_Tools
                 }
                 else
                 {
-                    DisplayAlert("", "Please move your database to Home/SoSD to generate towns using your own versions of the material books", "Ok");
+                    throw new Exception("Please move your database to Home/SoSD to generate towns using your own versions of the material books");
                 }
             }
             

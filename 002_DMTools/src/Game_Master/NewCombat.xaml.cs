@@ -69,7 +69,10 @@ namespace DM_Tools.Game_Master
             Device.StartTimer(TimeSpan.FromSeconds(1), () =>
             {
                 if (!shown)
-                    return ticking = false;
+                {
+                    ticking = false;
+                    return false;
+                }
                 if (combatTime >= 0 && !pause)
                 {
                     TimerLabel.Text = "Time Remaining: " + (combatTime).ToString();

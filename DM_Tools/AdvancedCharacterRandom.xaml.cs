@@ -9,8 +9,8 @@ namespace DM_Tools {
     // <summary>
     // AdvancedCharacterRandom page that lets the user choose a name, race and class for a random NPC.
     // </summary>
-    [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    public partial class AdvancedCharacterRandom : global::Xamarin.Forms.ContentPage {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class AdvancedCharacterRandom : ContentPage {
 
         // <summary>
         // This is the constructor for the AdvancedCharacterRandom Class and
@@ -28,7 +28,7 @@ namespace DM_Tools {
         private NPC_Generator.Town newTown;
         private Game_Master_Tools.Campaign newCamp;
 
-        private Xamarin.Forms.ListView townListView;
+        private ListView townListView;
 
         public AdvancedCharacterRandom(NPC_Generator.Town townIN, Game_Master_Tools.Campaign campIN, ListView townListViewIN)
         {

@@ -75,9 +75,9 @@ namespace DM_Tools
                 if (fileData != null)
                 {
                     using Stream stream = fileData.GetStream();
-                    Campaign testSession = bf.Deserialize(stream) as Campaign;
-                    testSession.saveCampaign();
-                    gameList.Add(testSession);
+                    Campaign importedCampaign = bf.Deserialize(stream) as Campaign;
+                    importedCampaign.saveCampaign();
+                    gameList.Add(importedCampaign);
                     CampListView.BeginRefresh();
                     CampListView.ItemsSource = null;
                     CampListView.ItemsSource = gameList;

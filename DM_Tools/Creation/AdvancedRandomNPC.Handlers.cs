@@ -48,12 +48,12 @@ namespace DM_Tools.Creation
             Charisma2.Text += System.Convert.ToString(listStats[5]);
             Wealth2.Text = newNPC.getWealth();
             List<Node> listInv = newNPC.getInventory();
-            Node temp2 = listInv[0];
+            Node firstNode = listInv[0];
 
             string tempOut2 = "";
             foreach (Node item in listInv)
             {
-                if (!item.Equals(temp2))
+                if (!item.Equals(firstNode))
                 {
                     tempOut2 = tempOut2 + ", ";
                 }
@@ -259,26 +259,26 @@ namespace DM_Tools.Creation
             string tempOut = "";
             string tempOut4 = "";
             string tempOut5 = "";
-            List<int> versions1075 = newNPC.getStats();
-            int i1 = 0;
-            foreach (int stats in versions1075)
+            List<int> npcStats = newNPC.getStats();
+            int statIndex = 0;
+            foreach (int stats in npcStats)
             {
-                if (i1 == 0)
+                if (statIndex == 0)
                     tempOut += "Strength: ";
-                else if (i1 == 1)
+                else if (statIndex == 1)
                     tempOut += "Dexterity: ";
-                else if (i1 == 2)
+                else if (statIndex == 2)
                     tempOut += "Constitution: ";
-                else if (i1 == 3)
+                else if (statIndex == 3)
                     tempOut += "Intelligence: ";
-                else if (i1 == 4)
+                else if (statIndex == 4)
                     tempOut += "Wisdom: ";
-                else if (i1 == 5)
+                else if (statIndex == 5)
                     tempOut += "Charisma: ";
                 tempOut = tempOut + stats.ToString() + "\n";
-                i1++;
+                statIndex++;
             }
-            i1 = 0;
+            statIndex = 0;
             clipboard.Append(tempOut);
             foreach (Node item in newNPC.getInventory())
             {
@@ -322,26 +322,26 @@ namespace DM_Tools.Creation
             string tempOut = "";
             string tempOut2 = "";
             string tempOut3 = "";
-            List<int> versions1075 = newNPC.getStats();
-            int i1 = 0;
-            foreach (int stats in versions1075)
+            List<int> npcStats = newNPC.getStats();
+            int statIndex = 0;
+            foreach (int stats in npcStats)
             {
-                if (i1 == 0)
+                if (statIndex == 0)
                     tempOut += "Strength: ";
-                else if (i1 == 1)
+                else if (statIndex == 1)
                     tempOut += "Dexterity: ";
-                else if (i1 == 2)
+                else if (statIndex == 2)
                     tempOut += "Constitution: ";
-                else if (i1 == 3)
+                else if (statIndex == 3)
                     tempOut += "Intelligence: ";
-                else if (i1 == 4)
+                else if (statIndex == 4)
                     tempOut += "Wisdom: ";
-                else if (i1 == 5)
+                else if (statIndex == 5)
                     tempOut += "Charisma: ";
                 tempOut = tempOut + stats.ToString() + "\n";
-                i1++;
+                statIndex++;
             }
-            i1 = 0;
+            statIndex = 0;
             clipboard.Append(tempOut);
             foreach (Node item in newNPC.getInventory())
             {

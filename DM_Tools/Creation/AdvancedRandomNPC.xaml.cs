@@ -340,39 +340,39 @@ namespace DM_Tools.Creation
             String Copystats = "";
             String Copyinventory = "";
             String Copystorein = "";
-            List<int> copystatss = newNPC.getStats();
-            int K = 0;
-            foreach (int things in copystatss)
+            List<int> npcStats = newNPC.getStats();
+            int statIndex = 0;
+            foreach (int things in npcStats)
             {
-                if (K == 0)
+                if (statIndex == 0)
                 {
                     Copystats = Copystats + "Strength: ";
                 }
-                else if (K == 1)
+                else if (statIndex == 1)
                 {
                     Copystats = Copystats + "Dexterity: ";
                 }
-                else if (K == 2)
+                else if (statIndex == 2)
                 {
                     Copystats = Copystats + "Constitution: ";
                 }
-                else if (K == 3)
+                else if (statIndex == 3)
                 {
                     Copystats = Copystats + "Intelligence: ";
                 }
-                else if (K == 4)
+                else if (statIndex == 4)
                 {
                     Copystats = Copystats + "Wisdom: ";
                 }
-                else if (K == 5)
+                else if (statIndex == 5)
                 {
                     Copystats = Copystats + "Charisma: ";
                 }
                 Copystats = Copystats + things.ToString() + "\n";
-                K++;
+                statIndex++;
             }
 
-            K = 0;
+            statIndex = 0;
             copy.Append(Copystats);
             foreach (NPC_and_Merchant.Node things in newNPC.getInventory())
             {

@@ -54,8 +54,8 @@ namespace DM_Tools.Creation
             newNPC = NPC_Gen.Random_Generate_NPC(RaceIN, ClassIN, NameIN);
 
             List<int> StatsSt = new List<int>();
-            string IInventory = "";
-            NPC_and_Merchant.Node TName;
+            string inventoryText = "";
+            NPC_and_Merchant.Node firstNode;
 
             StatsSt.Add(Convert.ToInt32(StrengthIN));
             StatsSt.Add(Convert.ToInt32(DexterityIN));
@@ -108,17 +108,17 @@ namespace DM_Tools.Creation
 
             List<NPC_and_Merchant.Node> newInventory = newNPC.getInventory();
 
-            TName = newInventory[0];
+            firstNode = newInventory[0];
 
             foreach (NPC_and_Merchant.Node node in newInventory)
             {
-                if (!(node.Equals(TName)))
+                if (!(node.Equals(firstNode)))
                 {
-                    IInventory += ", ";
+                    inventoryText += ", ";
                 }
-                IInventory += node.AccessName();
+                inventoryText += node.AccessName();
             }
-            Inventory3.Text = IInventory;
+            Inventory3.Text = inventoryText;
 
             personality.Text = PersonalityIN;
 
@@ -131,7 +131,7 @@ namespace DM_Tools.Creation
             Stringer.Append("Personality: " + newNPC.getPersonality() + "\n");
 
             string StatsString = "";
-            string IInventorySt = "";
+            string inventoryCopy = "";
             string StoreInventory = "";
             int StatCount = 0;
 
@@ -171,9 +171,9 @@ namespace DM_Tools.Creation
 
             foreach (NPC_and_Merchant.Node node in newNPC.getInventory())
             {
-                IInventorySt += node.AccessName() + ", ";
+                inventoryCopy += node.AccessName() + ", ";
             }
-            Stringer.Append("---NPC Inventory---\n" + IInventorySt + "\n");
+            Stringer.Append("---NPC Inventory---\n" + inventoryCopy + "\n");
 
             Stringer.Append("---NPC Wealth---\n" + newNPC.getWealth() + "\n");
 
@@ -243,8 +243,8 @@ namespace DM_Tools.Creation
             newNPC = NPC_Gen.Random_Generate_NPC(RaceIN, ClassIN, NameIN);
 
             List<int> StatsSt = new List<int>();
-            string IInventory = "";
-            NPC_and_Merchant.Node TName;
+            string inventoryText = "";
+            NPC_and_Merchant.Node firstNode;
 
             StatsSt.Add(Convert.ToInt32(StrengthIN));
             StatsSt.Add(Convert.ToInt32(DexterityIN));
@@ -297,17 +297,17 @@ namespace DM_Tools.Creation
 
             List<NPC_and_Merchant.Node> newInventory = newNPC.getInventory();
 
-            TName = newInventory[0];
+            firstNode = newInventory[0];
 
             foreach (NPC_and_Merchant.Node node in newInventory)
             {
-                if (!(node.Equals(TName)))
+                if (!(node.Equals(firstNode)))
                 {
-                    IInventory += ", ";
+                    inventoryText += ", ";
                 }
-                IInventory += node.AccessName();
+                inventoryText += node.AccessName();
             }
-            Inventory3.Text = IInventory;
+            Inventory3.Text = inventoryText;
 
             personality.Text = PersonalityIN;
 
@@ -320,7 +320,7 @@ namespace DM_Tools.Creation
             Stringer.Append("Personality: " + newNPC.getPersonality() + "\n");
 
             string StatsString = "";
-            string IInventorySt = "";
+            string inventoryCopy = "";
             string StoreInventory = "";
             int StatCount = 0;
 
@@ -360,9 +360,9 @@ namespace DM_Tools.Creation
 
             foreach (NPC_and_Merchant.Node node in newNPC.getInventory())
             {
-                IInventorySt += node.AccessName() + ", ";
+                inventoryCopy += node.AccessName() + ", ";
             }
-            Stringer.Append("---NPC Inventory---\n" + IInventorySt + "\n");
+            Stringer.Append("---NPC Inventory---\n" + inventoryCopy + "\n");
 
             Stringer.Append("---NPC Wealth---\n" + newNPC.getWealth() + "\n");
 
@@ -399,10 +399,8 @@ namespace DM_Tools.Creation
             Clipboard.SetTextAsync("");
             StringBuilder Stringer = new StringBuilder();
 
-            List<int> StatsSt = statsIN;
-            List<NPC_and_Merchant.Node> IInventoryIN = inventoryIN;
-            string IInventory = "";
-            NPC_and_Merchant.Node TName;
+            string inventoryText = "";
+            NPC_and_Merchant.Node firstNode;
 
             npcName3.Text = nameIN;
 
@@ -423,12 +421,12 @@ namespace DM_Tools.Creation
             newNPC.getWealthNode().changeGold(Convert.ToInt32(coins[7]));
             newNPC.getWealthNode().changePlatinum(Convert.ToInt32(coins[9]));
 
-            Strength3.Text = (Strength3.Text) + Convert.ToString(StatsSt[0]);
-            Dexterity3.Text = (Dexterity3.Text) + Convert.ToString(StatsSt[1]);
-            Constitution3.Text = (Constitution3.Text) + Convert.ToString(StatsSt[2]);
-            Intelligence3.Text = (Intelligence3.Text) + Convert.ToString(StatsSt[3]);
-            Wisdom3.Text = (Wisdom3.Text) + Convert.ToString(StatsSt[4]);
-            Charisma3.Text = (Charisma3.Text) + Convert.ToString(StatsSt[5]);
+            Strength3.Text = (Strength3.Text) + Convert.ToString(statsIN[0]);
+            Dexterity3.Text = (Dexterity3.Text) + Convert.ToString(statsIN[1]);
+            Constitution3.Text = (Constitution3.Text) + Convert.ToString(statsIN[2]);
+            Intelligence3.Text = (Intelligence3.Text) + Convert.ToString(statsIN[3]);
+            Wisdom3.Text = (Wisdom3.Text) + Convert.ToString(statsIN[4]);
+            Charisma3.Text = (Charisma3.Text) + Convert.ToString(statsIN[5]);
 
             Copper.Text = newNPC.getWealthNode().getCopper().ToString();
             Silver.Text = newNPC.getWealthNode().getSilver().ToString();
@@ -436,17 +434,17 @@ namespace DM_Tools.Creation
             Gold.Text = newNPC.getWealthNode().getGold().ToString();
             Platinum.Text = newNPC.getWealthNode().getPlatinum().ToString();
 
-            TName = IInventoryIN[0];
+            firstNode = inventoryIN[0];
 
-            foreach (NPC_and_Merchant.Node node in IInventoryIN)
+            foreach (NPC_and_Merchant.Node node in inventoryIN)
             {
-                if (!(node.Equals(TName)))
+                if (!(node.Equals(firstNode)))
                 {
-                    IInventory += ", ";
+                    inventoryText += ", ";
                 }
-                IInventory += node.AccessName();
+                inventoryText += node.AccessName();
             }
-            Inventory3.Text = IInventory;
+            Inventory3.Text = inventoryText;
 
             personality.Text = personalityIN;
 
@@ -465,8 +463,8 @@ namespace DM_Tools.Creation
 
             Clipboard.SetTextAsync("");
             StringBuilder Stringer = new StringBuilder();
-            string IInventory = "";
-            string IInventorySt = "";
+            string inventoryText = "";
+            string inventoryCopy = "";
             newNPC = personIN;
 
             npcName3.Text = personIN.getFirstName() + personIN.getLastName();
@@ -496,36 +494,36 @@ namespace DM_Tools.Creation
 
             if (personIN.getStoreInventory() != null && personIN.getStoreInventory().Count > 0)
             {
-                NPC_and_Merchant.Node TName;
-                TName = personIN.getStoreInventory()[0];
+                NPC_and_Merchant.Node firstNode;
+                firstNode = personIN.getStoreInventory()[0];
 
                 foreach (NPC_and_Merchant.Node node in personIN.getStoreInventory())
                 {
-                    if (!(node.Equals(TName)))
+                    if (!(node.Equals(firstNode)))
                     {
-                        IInventorySt += ", ";
+                        inventoryCopy += ", ";
                     }
-                    IInventorySt += node.AccessName();
+                    inventoryCopy += node.AccessName();
                 }
             }
 
 
             if (personIN.getInventory() != null && personIN.getInventory().Count > 0)
             {
-                NPC_and_Merchant.Node TName1;
-                TName1 = personIN.getInventory()[0];
+                NPC_and_Merchant.Node firstInventoryNode;
+                firstInventoryNode = personIN.getInventory()[0];
 
                 foreach (NPC_and_Merchant.Node node in personIN.getInventory())
                 {
-                    if (!(node.Equals(TName1)))
+                    if (!(node.Equals(firstInventoryNode)))
                     {
-                        IInventory += ", ";
+                        inventoryText += ", ";
                     }
-                    IInventory += node.AccessName();
+                    inventoryText += node.AccessName();
                 }
             }
 
-            Inventory3.Text = IInventory;
+            Inventory3.Text = inventoryText;
 
             personality.Text = personIN.getPersonality();
 
@@ -546,8 +544,8 @@ namespace DM_Tools.Creation
 
             Clipboard.SetTextAsync("");
             StringBuilder Stringer = new StringBuilder();
-            string IInventory = "";
-            string IInventorySt = "";
+            string inventoryText = "";
+            string inventoryCopy = "";
 
             newCamp = campIN;
             newTown = townIN;
@@ -593,36 +591,36 @@ namespace DM_Tools.Creation
 
             if (personIN.getStoreInventory() != null && personIN.getStoreInventory().Count > 0)
             {
-                NPC_and_Merchant.Node TName;
-                TName = personIN.getStoreInventory()[0];
+                NPC_and_Merchant.Node firstNode;
+                firstNode = personIN.getStoreInventory()[0];
 
                 foreach (NPC_and_Merchant.Node node in personIN.getStoreInventory())
                 {
-                    if (!(node.Equals(TName)))
+                    if (!(node.Equals(firstNode)))
                     {
-                        IInventorySt += ", ";
+                        inventoryCopy += ", ";
                     }
-                    IInventorySt += node.AccessName();
+                    inventoryCopy += node.AccessName();
                 }
             }
 
 
             if (personIN.getInventory() != null && personIN.getInventory().Count > 0)
             {
-                NPC_and_Merchant.Node TName1;
-                TName1 = personIN.getInventory()[0];
+                NPC_and_Merchant.Node firstInventoryNode;
+                firstInventoryNode = personIN.getInventory()[0];
 
                 foreach (NPC_and_Merchant.Node node in personIN.getInventory())
                 {
-                    if (!(node.Equals(TName1)))
+                    if (!(node.Equals(firstInventoryNode)))
                     {
-                        IInventory += ", ";
+                        inventoryText += ", ";
                     }
-                    IInventory += node.AccessName();
+                    inventoryText += node.AccessName();
                 }
             }
 
-            Inventory3.Text = IInventory;
+            Inventory3.Text = inventoryText;
 
             personality.Text = personIN.getPersonality();
 
@@ -645,7 +643,7 @@ namespace DM_Tools.Creation
             Stringer.Append("Personality: " + newNPC.getPersonality() + "\n");
 
             string StatsString = "";
-            string IInventorySt = "";
+            string inventoryCopy = "";
             string StoreInventory = "";
             int StatCount = 0;
 
@@ -685,9 +683,9 @@ namespace DM_Tools.Creation
 
             foreach (NPC_and_Merchant.Node node in newNPC.getInventory())
             {
-                IInventorySt += node.AccessName() + ", ";
+                inventoryCopy += node.AccessName() + ", ";
             }
-            Stringer.Append("---NPC Inventory---\n" + IInventorySt + "\n");
+            Stringer.Append("---NPC Inventory---\n" + inventoryCopy + "\n");
 
             Stringer.Append("---NPC Wealth---\n" + newNPC.getWealth() + "\n");
 

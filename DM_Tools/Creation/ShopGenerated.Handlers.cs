@@ -434,42 +434,42 @@ namespace DM_Tools.Creation
             String shopString1 = "";
 
 
-            List<int> stats00;
+            List<int> npcStats;
 
-            stats00 = newNPC.getStats();
+            npcStats = newNPC.getStats();
 
-            int peps = 0;
-            foreach (int stat in stats00)
+            int statIndex = 0;
+            foreach (int stat in npcStats)
             {
-                if (peps == 0)
+                if (statIndex == 0)
                 {
                     stats1 += "Strength: ";
                 }
-                else if (peps == 1)
+                else if (statIndex == 1)
                 {
                     stats1 += "Dexterity: ";
                 }
-                else if (peps == 2)
+                else if (statIndex == 2)
                 {
                     stats1 += "Constitution: ";
                 }
-                else if (peps == 3)
+                else if (statIndex == 3)
                 {
                     stats1 += "Intelligence: ";
                 }
-                else if (peps == 4)
+                else if (statIndex == 4)
                 {
                     stats1 += "Wisdom: ";
                 }
-                else if (peps == 5)
+                else if (statIndex == 5)
                 {
                     stats1 += "Charisma: ";
                 }
 
                 stats1 += stat + "\n";
-                peps++;
+                statIndex++;
             }
-            peps = 0;
+            statIndex = 0;
 
             sb.Append(stats1);
 
@@ -549,42 +549,42 @@ namespace DM_Tools.Creation
             String shopString1 = "";
 
 
-            List<int> stats00;
+            List<int> npcStats;
 
-            stats00 = newNPC.getStats();
+            npcStats = newNPC.getStats();
 
-            int peps = 0;
-            foreach (int stat in stats00)
+            int statIndex = 0;
+            foreach (int stat in npcStats)
             {
-                if (peps == 0)
+                if (statIndex == 0)
                 {
                     stats1 += "Strength: ";
                 }
-                else if (peps == 1)
+                else if (statIndex == 1)
                 {
                     stats1 += "Dexterity: ";
                 }
-                else if (peps == 2)
+                else if (statIndex == 2)
                 {
                     stats1 += "Constitution: ";
                 }
-                else if (peps == 3)
+                else if (statIndex == 3)
                 {
                     stats1 += "Intelligence: ";
                 }
-                else if (peps == 4)
+                else if (statIndex == 4)
                 {
                     stats1 += "Wisdom: ";
                 }
-                else if (peps == 5)
+                else if (statIndex == 5)
                 {
                     stats1 += "Charisma: ";
                 }
 
                 stats1 += stat + "\n";
-                peps++;
+                statIndex++;
             }
-            peps = 0;
+            statIndex = 0;
 
             sb.Append(stats1);
 

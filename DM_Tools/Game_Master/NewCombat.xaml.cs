@@ -103,9 +103,9 @@ namespace DM_Tools.Game_Master
             shown = false;
         }
 
-        public static int getTimeLeft(string sloganTime)
+        public static int getTimeLeft(string endTime)
         {
-            return (int)DateTime.ParseExact(sloganTime, "HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture).Subtract(DateTime.Now).TotalMilliseconds;
+            return (int)DateTime.ParseExact(endTime, "HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture).Subtract(DateTime.Now).TotalMilliseconds;
         }
 
         private async void setUpEncounter() 
@@ -115,19 +115,19 @@ namespace DM_Tools.Game_Master
             Random roll2 = new Random();
             for (int i = 0; i < combatList.Count; i++)
             {
-                int inName = 0;
+                int initiative = 0;
                 if (camp.getAutoRoll()) 
                 {
-                    inName = roll2.Next(1, 22);
+                    initiative = roll2.Next(1, 22);
                 }
                 else 
                 {
-                    int.TryParse(await DisplayPromptAsync(combatList[i].Race + " " + combatList[i].name, "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""), out inName);
+                    int.TryParse(await DisplayPromptAsync(combatList[i].Race + " " + combatList[i].name, "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""), out initiative);
                 }
 
-                if (inName != 0)
+                if (initiative != 0)
                 {
-                    combatList[i].init = inName;
+                    combatList[i].init = initiative;
                 }
                 else
                 {
@@ -207,13 +207,13 @@ namespace DM_Tools.Game_Master
         {
             for (int i = 0; i < camp.getPlayerList().Count; i++)
             {
-                int inName = 0;
+                int initiative = 0;
                 
-                int.TryParse(await DisplayPromptAsync(camp.getPlayerList()[i].name, "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""), out inName);
+                int.TryParse(await DisplayPromptAsync(camp.getPlayerList()[i].name, "What is their initiative?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""), out initiative);
 
-                if (inName != 0)
+                if (initiative != 0)
                 {
-                    camp.getPlayerList()[i].init = inName;
+                    camp.getPlayerList()[i].init = initiative;
                 }
                 else
                 {
@@ -252,7 +252,7 @@ namespace DM_Tools.Game_Master
                     tempInt = Convert.ToInt32(await DisplayPromptAsync("Damage", "How much damage did they take?", "OK", "Cancel", null, -1, Keyboard.Numeric, ""));
                     personIN.UpdateHealth(-tempInt);
                 }
-                tempDouble = (double)personIN.HP / (double)personIN.MaxHP;
+                tempDouble = (double)personIN.HP / personIN.MaxHP;
 
                 await btn.ScaleXTo(tempDouble, 500, Easing.CubicOut);
             }

@@ -94,9 +94,9 @@ namespace DM_Tools.Game_Master
                 globalString.Append(stats);
 
                 // Appends citizen inventory
-                List<NPC_and_Merchant.Node> statsList2 = citizen.getInventory();
+                List<NPC_and_Merchant.Node> inventoryList = citizen.getInventory();
 
-                foreach (NPC_and_Merchant.Node item in statsList2)
+                foreach (NPC_and_Merchant.Node item in inventoryList)
                 {
                     items = items + item.AccessName() + ", ";
                 }
@@ -218,9 +218,9 @@ namespace DM_Tools.Game_Master
                 globalString.Append(stats);
 
                 // Appends citizen inventory
-                List<NPC_and_Merchant.Node> statsList2 = citizen.getInventory();
+                List<NPC_and_Merchant.Node> inventoryList = citizen.getInventory();
 
-                foreach (NPC_and_Merchant.Node item in statsList2)
+                foreach (NPC_and_Merchant.Node item in inventoryList)
                 {
                     items = items + item.AccessName() + ", ";
                 }

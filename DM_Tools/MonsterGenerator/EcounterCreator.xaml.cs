@@ -34,7 +34,7 @@ namespace DM_Tools.MonsterGenerator
             encNameLabel.IsVisible = true;
         }
 
-        public EcounterCreator(Encounter encountersIN, Campaign campIN, string blah)
+        public EcounterCreator(Encounter encountersIN, Campaign campIN, string editExisting)
         {
            
             camp = campIN;

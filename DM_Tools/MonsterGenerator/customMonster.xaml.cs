@@ -77,7 +77,7 @@ namespace DM_Tools.MonsterGenerator
             try
             {
                 //NPC to create
-                Person tempPerson = new Person(monsterName.Text, Convert.ToInt32(AC.Text.ToString()), Convert.ToInt32(HP.Text.ToString()), (float)Convert.ToDouble(Challenge.Text.ToString()));
+                Person tempPerson = new Person(monsterName.Text, Convert.ToInt32(AC.Text), Convert.ToInt32(HP.Text), (float)Convert.ToDouble(Challenge.Text));
                 //NPC added to list
                 newCustomList.addMonster(tempPerson);
                 //Alert the user

@@ -34,14 +34,14 @@ namespace NPC_Generator
             string namesOut = "Hobo";
             if (RaceIN == "Human" && GenderIN == "Male")
             {
-                int Bob = rnd.Next(0, humanNamesMale.Length);
-                namesOut = humanNamesMale[Bob];
+                int randomFirst = rnd.Next(0, humanNamesMale.Length);
+                namesOut = humanNamesMale[randomFirst];
                 return namesOut;
             }
             if (RaceIN == "Human" && GenderIN == "Female")
             {
-                int Bob = rnd.Next(0, humanNamesFemale.Length);
-                namesOut = humanNamesFemale[Bob];
+                int randomFirst = rnd.Next(0, humanNamesFemale.Length);
+                namesOut = humanNamesFemale[randomFirst];
                 return namesOut;
             }
             if (RaceIN == "Hill Dwarf" && GenderIN == "Male")
@@ -509,8 +509,8 @@ namespace NPC_Generator
             }
             if (RaceIN == "Half-Elf")
             {
-                int Bill = rnd.Next(0, 2);
-                if (Bill == 0)
+                int randomParent = rnd.Next(0, 2);
+                if (randomParent == 0)
                 {
                     return RandomFirstName("Human", GenderIN);
                 }

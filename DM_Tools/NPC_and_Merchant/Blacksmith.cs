@@ -134,8 +134,8 @@ namespace NPC_and_Merchant {
             Node rapier = new Node("Rapier", "25 gp", 2);
             NodeList.Add(rapier);
 
-            Node scme = new Node("Scimitar", "25 gp", 3);
-            NodeList.Add(scme);
+            Node scimitar = new Node("Scimitar", "25 gp", 3);
+            NodeList.Add(scimitar);
 
             Node shortsword = new Node("Shortsword", "10 gp", 2);
             NodeList.Add(shortsword);
@@ -143,8 +143,8 @@ namespace NPC_and_Merchant {
             Node trident = new Node("Trident", "5 gp", 4);
             NodeList.Add(trident);
 
-            Node warp = new Node("War pick", "5 gp", 2);
-            NodeList.Add(warp);
+            Node warPick = new Node("War pick", "5 gp", 2);
+            NodeList.Add(warPick);
 
             Node warham = new Node("Warhammer", "15 gp", 2);
             NodeList.Add(warham);
@@ -182,8 +182,8 @@ namespace NPC_and_Merchant {
             Node cal = new Node("Caltrops(Bag of 20)", "1 gp", 2);
             NodeList.Add(cal);
 
-            Node man = new Node("Manacles", "2 gp", 6);
-            NodeList.Add(man);
+            Node manacles = new Node("Manacles", "2 gp", 6);
+            NodeList.Add(manacles);
             //Armor
             Node padA = new Node("Padded Armor", "5 gp", 8);
             NodeList.Add(padA);

@@ -17,7 +17,7 @@ namespace DM_Tools.Game_Master
         public ViewShop(Towngenerator.Shop ShopIN, Game_Master_Tools.Campaign campIN)
         {
             newCamp = campIN;
-            NPC_Generator.Person p = ShopIN.owner;
+            NPC_Generator.Person owner = ShopIN.owner;
             newShop = ShopIN;
             InitializeComponent();
             foodView.ItemTemplate = CreateInfoTemplate();
@@ -37,7 +37,7 @@ namespace DM_Tools.Game_Master
             Gold.Text = ShopIN.owner.getStoreWealthNode().getGold().ToString();
             Platinum.Text = ShopIN.owner.getStoreWealthNode().getPlatinum().ToString();
 
-            if (p.getClass() == "Merchant")
+            if (owner.getClass() == "Merchant")
             {
                 foodView.ItemsSource = ShopIN.foodItems;
                 foodView.IsVisible = false;
@@ -57,7 +57,7 @@ namespace DM_Tools.Game_Master
 
             }
 
-            shopView.ItemsSource = p.getStoreInventory();
+            shopView.ItemsSource = owner.getStoreInventory();
 
         }
 

@@ -227,13 +227,12 @@ namespace NPC_and_Merchant {
         }
 
         internal Node getItemByName(string itemIN) {
-            Node blankNode = null;
-            foreach (Node None in BasicThings) {
-                if (None.AccessName() == itemIN) {
-                    return None;
+            foreach (Node node in BasicThings) {
+                if (node.AccessName() == itemIN) {
+                    return node;
                 }
             }
-            return blankNode;
+            return null;
         }
     }
 }

@@ -43,7 +43,6 @@ namespace DM_Tools.NPCgenerator.NPC_Merchant
 
         public static NPC_and_Merchant.Node getFoodByName(String foodName)
         {
-            NPC_and_Merchant.Node returnNode = null;
             foreach(NPC_and_Merchant.Node node in food)
             {
                 if(node.AccessName() == foodName)
@@ -51,7 +50,7 @@ namespace DM_Tools.NPCgenerator.NPC_Merchant
                     return node;
                 }
             }
-            return returnNode;
+            return null;
         }
     }
 }
